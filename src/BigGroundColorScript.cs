@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BigGroundColorScript : MonoBehaviour
+{
+	public BigGroundColorScript()
+	{
+	}
+
+	public virtual void Awake()
+	{
+	}
+
+	public virtual void Start()
+	{
+		((Component)transform).GetComponent<Renderer>().material.color = new Vector4(GameRulesScript.groundColor.x, GameRulesScript.groundColor.y, GameRulesScript.groundColor.z, 1);
+		((Component)transform).GetComponent<Renderer>().sortingLayerName = "Ground";
+	}
+
+	public virtual void Update()
+	{
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class DestroyIfHitScript : MonoBehaviour {
+	
+	GargoyleScript gargoyleScript;
+	
+	void Start () {
+		gargoyleScript = (GargoyleScript)GameObject.Find("Gargoyle").GetComponent(typeof(GargoyleScript));
+		
+	}
+	
+	void Update () {
+		if(transform.name=="Spike ball" && gargoyleScript.spikeBallHit){
+			transform.GetComponent<Renderer>().enabled = false;
+			((Collider2D)transform.GetComponent<Collider2D>()).enabled = false;}
+		if(transform.name=="Spike ball" && !(gargoyleScript.spikeBallHit)){
+			transform.GetComponent<Renderer>().enabled = true;
+			((Collider2D)transform.GetComponent<Collider2D>()).enabled = true;}
+	}
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class FallingBoulderScript : MonoBehaviour {
+	
+	Vector2 startPosition;
+
+
+	void Start () {
+		startPosition = transform.position;
+	}
+	
+	
+	void Update () {
+		
+		if ((transform.position.x>71) || !(transform.position.y>=-40)) {
+		transform.position = new Vector2(-6, 8);
+		((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = new Vector2(9, Random.Range(1f, 4f)); //hardness
+		((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).angularVelocity = 0;
+		}
+		
+		if (!GameRulesScript.playerHasStarted && !(GameRulesScript.levelHasEnded)) {
+			transform.position = startPosition;
+			((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = Vector2.zero;
+			((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).angularVelocity = 0;
+			
+			}
+		
+		if (((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity.x < 1) {((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = new Vector2(((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity.x+1*Time.deltaTime, ((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity.y);}
+		
+		if (GameRulesScript.levelHasEnded) {((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).isKinematic = true;}
+	}
+	
+	
+	void OnTriggerStay2D(Collider2D other) {
+		if (other.name == "Dragon" && ((PlayerScript)other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0) {
+			((PlayerScript)other.transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+			((PlayerScript)other.GetComponent(typeof(PlayerScript))).IAmHurtTimer=Time.time;
+			((PlayerScript)other.GetComponent(typeof(PlayerScript))).health=((PlayerScript)other.GetComponent(typeof(PlayerScript))).health-1;
+			((PlayerScript)other.GetComponent(typeof(PlayerScript))).haveIHurtMyself=true;
+			if (GameRulesScript.soundsOn) {GetComponent<AudioSource>().Play();}
+		}
+		
+		
+		if (other.name == "Dragon head collider" && ((PlayerScript)other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0) {
+			((PlayerScript)other.transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+			((PlayerScript)other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer=Time.time;
+			((PlayerScript)other.transform.parent.GetComponent(typeof(PlayerScript))).health=((PlayerScript)other.transform.parent.GetComponent(typeof(PlayerScript))).health-1;
+			((PlayerScript)other.transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself=true;
+			if (GameRulesScript.soundsOn) {GetComponent<AudioSource>().Play();}
+		}
+		
+	}
+}

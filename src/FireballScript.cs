@@ -1,0 +1,84 @@
+using System;
+using Object = UnityEngine.Object;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class FireballScript : MonoBehaviour
+{
+	private float myTimer;
+
+	private int whichSmoke;
+
+	private Transform fireballSmoke2;
+
+	private Transform fireballSmoke3;
+
+	private Transform fireballSmoke4;
+
+	private Transform fireballSmoke5;
+
+	public Transform fireballSmoke1;
+
+	public FireballScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+		fireballSmoke1 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
+		fireballSmoke2 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
+		fireballSmoke3 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
+		fireballSmoke4 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
+		fireballSmoke5 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
+	}
+
+	public virtual void Update()
+	{
+		if (Time.time - myTimer > 0.01f) {
+			float zRotation = Random.Range(0f, 360f);
+			Quaternion rotationQuaternion = fireballSmoke1.rotation;
+			Vector3 euler = rotationQuaternion.eulerAngles;
+			euler.z = zRotation;
+			Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
+			Quaternion ignored1p = fireballSmoke1.rotation = rotationQuaternion;
+			zRotation = Random.Range(0f, 360f);
+			rotationQuaternion = fireballSmoke2.rotation;
+			euler = rotationQuaternion.eulerAngles;
+			euler.z = zRotation;
+			Vector3 ignored2p = rotationQuaternion.eulerAngles = euler;
+			Quaternion ignored3p = fireballSmoke2.rotation = rotationQuaternion;
+			zRotation = Random.Range(0f, 360f);
+			rotationQuaternion = fireballSmoke3.rotation;
+			euler = rotationQuaternion.eulerAngles;
+			euler.z = zRotation;
+			Vector3 ignored4p = rotationQuaternion.eulerAngles = euler;
+			Quaternion ignored5p = fireballSmoke3.rotation = rotationQuaternion;
+			zRotation = Random.Range(0f, 360f);
+			rotationQuaternion = fireballSmoke4.rotation;
+			euler = rotationQuaternion.eulerAngles;
+			euler.z = zRotation;
+			Vector3 ignored6p = rotationQuaternion.eulerAngles = euler;
+			Quaternion ignored7p = fireballSmoke4.rotation = rotationQuaternion;
+			zRotation = Random.Range(0f, 360f);
+			rotationQuaternion = fireballSmoke5.rotation;
+			euler = rotationQuaternion.eulerAngles;
+			euler.z = zRotation;
+			Vector3 ignored8p = rotationQuaternion.eulerAngles = euler;
+			Quaternion ignored9p = fireballSmoke5.rotation = rotationQuaternion;
+			if (whichSmoke == 0) ((Component)fireballSmoke1).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
+			if (whichSmoke == 1) ((Component)fireballSmoke2).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
+			if (whichSmoke == 2) ((Component)fireballSmoke3).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
+			if (whichSmoke == 3) ((Component)fireballSmoke4).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
+			if (whichSmoke == 4) ((Component)fireballSmoke5).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
+			myTimer = Time.time;
+			whichSmoke++;
+			if (whichSmoke > 4) whichSmoke = 0;
+		}
+	}
+
+	public virtual void OnTriggerEnter2D(Collider2D other)
+	{
+		if (((Component)other).CompareTag("Ground") || ((Object) other).name == "Toggle button") ((Component)this).transform.position = new Vector3(1000, 1000, -1000);
+	}
+}

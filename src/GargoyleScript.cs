@@ -1,0 +1,134 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class GargoyleScript : MonoBehaviour
+{
+   public GargoyleScript()
+   {
+      this.rotationSpeed = 50;
+      this.rotationDirection = 1;
+      this.myHealth = 13;
+   }
+
+   public virtual void Start()
+   {
+      this.bombScript = (BombScript) GameObject.Find("Bomb").GetComponent(typeof(BombScript));
+      this.mouthScript = (BarrelShootingArrowsScript) GameObject.Find("Mouth").GetComponent(typeof(BarrelShootingArrowsScript));
+      this.mouthScript.enabled = false;
+      this.mySpriteRenderer = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
+      ((Component) this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+   }
+
+   public virtual void Update()
+   {
+      this.transform.Rotate(0.0f, 0.0f, this.rotationSpeed * this.rotationDirection * (float) Time.deltaTime);
+      if (this.rotationDirection == 1 && ((double) this.transform.rotation.eulerAngles.z > 40.0 && (double) this.transform.rotation.eulerAngles.z < 50.0) || this.rotationDirection == -1 && ((double) this.transform.rotation.eulerAngles.z < 320.0 && (double) this.transform.rotation.eulerAngles.z > 50.0))
+         this.rotationDirection *= -1;
+      if ((double) this.hurtTimer > 0.0)
+         this.mySpriteRenderer.color = new Vector4(1f, 0.0f, 0.0f, 1f);
+      if ((double) this.hurtTimer > 0.0 && (double) Time.time - (double) this.hurtTimer > 2.0)
+         this.hurtTimer = 0.0f;
+      if (!this.armorRemoved && this.spikeBallHit && (this.arrowHit && this.bombHit))
+      {
+         this.armorRemoved = true;
+         this.mouthScript.enabled = true;
+      }
+      if ((double) this.hurtTimer == 0.0 && !this.armorRemoved)
+         this.mySpriteRenderer.color = new Vector4(1f, 1f, 1f, 1f);
+      if ((double) this.hurtTimer == 0.0 && this.armorRemoved)
+         this.mySpriteRenderer.color = new Vector4(1f, 0.55f, 0.85f, 1f);
+      if (this.myHealth <= 0)
+      {
+         if ((double) this.volcano.position.y < -6.0)
+         {
+            float num1 = this.volcano.position.y + 2f * Time.deltaTime;
+            Vector3 position = this.volcano.position;
+            float num2 = num1;
+            position.y = num2;
+            Vector3 vector3 = this.volcano.position = position;
+         }
+         if ((double) this.transform.position.x < 26.0)
+         {
+            float num1 = this.transform.position.x + 2f * Time.deltaTime;
+            Vector3 position = this.transform.position;
+            float num2 = num1;
+            position.x = num2;
+            Vector3 vector3 = this.transform.position = position;
+         }
+      }
+      if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
+      {
+         this.spikeBallHit = false;
+         this.bombHit = false;
+         this.arrowHit = false;
+         this.myHealth = 13;
+         this.hurtTimer = 0.0f;
+         this.armorRemoved = false;
+         float num1 = -9.37f;
+         Vector3 position1 = this.volcano.position;
+         float num2 = num1;
+         position1.y = num2;
+         Vector3 vector3_1 = this.volcano.position = position1;
+         float num3 = 20.07f;
+         Vector3 position2 = this.transform.position;
+         float num4 = num3;
+         position2.x = num4;
+         Vector3 vector3_2 = this.transform.position = position2;
+         this.mouthScript.enabled = false;
+         this.bombScript.enabled = true;
+      }
+      if (this.myHealth <= 0 && this.mouthScript.enabled)
+      {
+         this.mouthScript.enabled = false;
+         ((Behaviour) GameObject.Find("Gargoyle spike(Clone)").GetComponent<Collider2D>()).enabled = false;
+         GameObject.Find("Gargoyle spike(Clone)").GetComponent<Renderer>().enabled = false;
+      }
+      if (this.myHealth > 0 || this.levelEndMusicHasBeenPlayed)
+         return;
+      this.levelEndMusicHasBeenPlayed = true;
+      if ((bool) GameObject.Find("Music"))
+         ((MusicScript) GameObject.Find("Music").GetComponent(typeof(MusicScript))).playMusic4 = true;
+      if (!(bool) GameObject.Find("Music"))
+         return;
+      ((MusicScript) GameObject.Find("Music").GetComponent(typeof(MusicScript))).playEndLevelMusic = true;
+   }
+
+   public virtual void OnTriggerStay2D(Collider2D other)
+   {
+      if (((Object) other).name == "Spike ball" && !this.spikeBallHit)
+      {
+         this.spikeBallHit = true;
+         this.hurtTimer = Time.time;
+      }
+      if (!(((Object) other).name == "Shooting arrow(Clone)") || this.arrowHit)
+         return;
+      this.arrowHit = true;
+      this.hurtTimer = Time.time;
+   }
+
+   public virtual void OnTriggerEnter2D(Collider2D other)
+   {
+      if (!(((Component) other).tag == "Fireball") || !(((Object) this.transform).name != "Rotating barrel shooting arrows") || !this.armorRemoved)
+         return;
+      if (GameRulesScript.soundsOn)
+         ((Component) this).GetComponent<AudioSource>().Play();
+      ((Component) other).transform.position = new Vector3(1000f, 1000f, -1000f);
+      this.hurtTimer = Time.time - 1f;
+      this.myHealth--;
+   }
+   private SpriteRenderer mySpriteRenderer;
+   private int rotationSpeed;
+   private int rotationDirection;
+   private bool armorRemoved;
+   private int myHealth;
+   private BarrelShootingArrowsScript mouthScript;
+   private BombScript bombScript;
+   private bool levelEndMusicHasBeenPlayed;
+   public bool bombHit;
+   public float hurtTimer;
+   public Transform volcano;
+   public bool spikeBallHit;
+   public bool arrowHit;
+}

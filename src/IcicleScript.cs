@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class IcicleScript : MonoBehaviour
+{
+   public IcicleScript()
+   {
+      this.droppingSpeed = 5f;
+      this.addToDroppingSpeed = 5f;
+   }
+
+   public virtual void Start()
+   {
+      this.startPosition = (Vector2) this.transform.position;
+      this.dragon = GameObject.Find("Dragon").transform;
+      this.mySpriteRenderer = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
+      ((Component) this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+   }
+
+   public virtual void Update()
+   {
+      if (this.mySpriteRenderer.enabled && (double) this.transform.position.y - (double) this.dragon.position.y > 1.0 && ((double) this.transform.position.y - (double) this.dragon.position.y < 5.0 && (double) Mathf.Max(this.transform.position.x, this.dragon.position.x) - (double) Mathf.Min(this.transform.position.x, this.dragon.position.x) < 2.0))
+      {
+         float num = -this.droppingSpeed;
+         Vector2 vector2 = this.transform.GetComponent<Rigidbody2D>().velocity;
+         float num2 = num;
+         vector2.y = num2;
+         Vector2 velocity = (this.transform.GetComponent<Rigidbody2D>().velocity = vector2);
+      }
+      if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
+      {
+         int num3 = 0;
+         Vector2 vector2 = this.transform.GetComponent<Rigidbody2D>().velocity;
+         float num4 = (float) num3;
+         vector2.y = num4;
+         Vector2 velocity = (this.transform.GetComponent<Rigidbody2D>().velocity = vector2);
+         this.transform.position = (Vector3) this.startPosition;
+         this.mySpriteRenderer.enabled = true;
+      }
+      if ((double) this.transform.GetComponent<Rigidbody2D>().velocity.y >= 0.0)
+         return;
+      float num5 = this.transform.GetComponent<Rigidbody2D>().velocity.y - this.addToDroppingSpeed * Time.deltaTime;
+      Vector2 vector2_1 = this.transform.GetComponent<Rigidbody2D>().velocity;
+      float num6 = num5;
+      vector2_1.y = num6;
+      Vector2 velocity1 = (this.transform.GetComponent<Rigidbody2D>().velocity = vector2_1);
+   }
+
+   public virtual void OnTriggerEnter2D(Collider2D other)
+   {
+      if (((Component) other).CompareTag("Ground") && (double) this.transform.GetComponent<Rigidbody2D>().velocity.y < 0.0)
+         this.mySpriteRenderer.enabled = false;
+      if (((Object) other).name == "Dragon" && (double) ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
+      {
+         if (GameRulesScript.soundsOn)
+            ((Component) this).GetComponent<AudioSource>().Play();
+         ((PlayerScript) ((Component) other).transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health - 1;
+         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+         this.mySpriteRenderer.enabled = false;
+      }
+      if (!(((Object) other).name == "Dragon head collider") || (double) ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
+         return;
+      if (GameRulesScript.soundsOn)
+         ((Component) this).GetComponent<AudioSource>().Play();
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health - 1;
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+      this.mySpriteRenderer.enabled = false;
+   }
+   private Transform dragon;
+   private SpriteRenderer mySpriteRenderer;
+   private Vector2 startPosition;
+   private float droppingSpeed;
+   private float addToDroppingSpeed;
+}

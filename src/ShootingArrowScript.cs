@@ -1,0 +1,73 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class ShootingArrowScript : MonoBehaviour
+{
+   public ShootingArrowScript() => this.mySpeed = 8;
+
+   public virtual void Start()
+   {
+      this.mySpriteRenderer = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
+      if (Application.loadedLevelName == "World2Level10")
+      {
+         this.gargoyleScript = (GargoyleScript) GameObject.Find("Gargoyle").GetComponent(typeof(GargoyleScript));
+         this.mySpeed = 18;
+      }
+      ((Component) this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+   }
+
+   public virtual void Update()
+   {
+      if (GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
+      {
+         if (((Object) this.transform).name != "Gargoyle spike(Clone)")
+            this.transform.Translate(0.0f, (float) this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
+         if (((Object) this.transform).name == "Gargoyle spike(Clone)")
+            this.transform.Translate(0.0f, (float) -this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
+         if (Application.loadedLevelName == "World2Level10" && ((Object) this.transform).name == "Shooting arrow(Clone)" && this.gargoyleScript.arrowHit)
+         {
+            ((Component) this.transform).GetComponent<Renderer>().enabled = false;
+            ((Behaviour) ((Component) this.transform).GetComponent<Collider2D>()).enabled = false;
+         }
+         if (Application.loadedLevelName == "World2Level10" && ((Object) this.transform).name == "Shooting arrow(Clone)" && !this.gargoyleScript.arrowHit)
+            ((Behaviour) ((Component) this.transform).GetComponent<Collider2D>()).enabled = true;
+      }
+      if (GameRulesScript.playerHasStarted || GameRulesScript.levelHasEnded || !(((Object) this.transform).name == "Gargoyle spike(Clone)"))
+         return;
+      int num1 = 1000;
+      Vector3 position = this.transform.position;
+      int num2 = num1;
+      position.x = (float) num2;
+      Vector3 vector3 = this.transform.position = position;
+   }
+
+   public virtual void OnTriggerStay2D(Collider2D other)
+   {
+      if (((Component) other).CompareTag("Ground") && ((Object) other).name != "Barrel shooting arrows")
+         this.mySpriteRenderer.enabled = false;
+      if (((Object) other).name == "Dragon" && (double) ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
+      {
+         if (GameRulesScript.soundsOn)
+            ((Component) this).GetComponent<AudioSource>().Play();
+         ((PlayerScript) ((Component) other).transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health - 1;
+         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+         this.mySpriteRenderer.enabled = false;
+      }
+      if (!(((Object) other).name == "Dragon head collider") || (double) ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
+         return;
+      if (GameRulesScript.soundsOn)
+         ((Component) this).GetComponent<AudioSource>().Play();
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health - 1;
+      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+      this.mySpriteRenderer.enabled = false;
+   }
+   private int mySpeed;
+   private SpriteRenderer mySpriteRenderer;
+   private GargoyleScript gargoyleScript;
+}
