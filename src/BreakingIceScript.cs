@@ -7,8 +7,15 @@ public class BreakingIceScript : MonoBehaviour {
 	Collider2D myCollider;
 	Collider2D myTrigger;
 	
-
-	
+	void Start () {
+		mySpriteRenderer = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
+		
+		//the solid collider and the trigger
+		foreach (Collider2D collider in GetComponents(typeof(Collider2D))) {
+			if (collider.isTrigger) myTrigger = collider;
+			else myCollider = collider;
+		}
+	}
 
 	void Update () {
 		if (!GameRulesScript.playerHasStarted && !(GameRulesScript.levelHasEnded)) {

@@ -12,6 +12,16 @@ public class FollowMonkeyScript : MonoBehaviour
 	Collider2D myTrigger;
 	Vector2 startPosition;
 
+	void Start()
+	{
+		mySpriteRenderer = GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+		// The trigger that bites, off while I sleep.
+		foreach (Collider2D collider in GetComponents(typeof(Collider2D)))
+			if (collider.isTrigger) myTrigger = collider;
+		dragon = GameObject.Find("Dragon").transform;
+		startPosition = transform.position;
+	}
+
 	void Update()
 	{
 		// Reset the level stats after a level Restart Game.

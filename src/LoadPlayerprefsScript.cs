@@ -64,6 +64,10 @@ public class LoadPlayerprefsScript : MonoBehaviour
             PlayerPrefs.SetFloat("musicVolume", 50);
             PlayerPrefs.SetString("musicOn", "true");
         }
+        if (PlayerPrefs.GetString("Outro shown") == "true")
+            GameRulesScript.outroShown = true;
+        else
+            GameRulesScript.outroShown = false;
         if (PlayerPrefs.GetString("CameraBobbing") == "true")
             GameRulesScript.cameraBobbing = true;
         else

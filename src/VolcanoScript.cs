@@ -102,7 +102,7 @@ public class VolcanoScript : MonoBehaviour
 			// Finishing the game
 			if (GameRulesScript.selectedLevelName != "World3Level5" || GameRulesScript.outroShown) // Go back to Choose Level when finished level normally or replaying World3Level5
 				((FadeScript) GameObject.Find("Fade").GetComponent(typeof(FadeScript))).loadLevelName = "ChooseLevel";
-			if (GameRulesScript.selectedLevelName == "World3Level5") // Go to Outro when finished the game
+			if (GameRulesScript.selectedLevelName == "World3Level5" && !GameRulesScript.outroShown) // Go to Outro when finished the game
 				((FadeScript) GameObject.Find("Fade").GetComponent(typeof(FadeScript))).loadLevelName = "Outro";
 			
 			((FadeScript) GameObject.Find("Fade").GetComponent(typeof(FadeScript))).fadeOut = true;
