@@ -38,7 +38,6 @@ public static class World1Level1
 	{
 		GameObject camera = Make("Main Camera", 0, 0, "MainCamera");
 		camera.transform.position = new Vector3(0, 0, -10);
-		camera.AddComponent<CameraScript>();
 		return camera.AddComponent<Camera>();
 	}
 
@@ -168,7 +167,7 @@ public static class World1Level1
 	// The whole level, as LoadLevel("World1Level1") makes it.
 	public static void Build()
 	{
-		MainCamera();
+		MainCamera().gameObject.AddComponent<CameraScript>();
 		CheckpointScript nest = Nest(0, 0, 3);
 		Dragon(0, 0, nest);
 		Timer(3, 0, 0, 0);

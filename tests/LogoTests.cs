@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static World1Level1;
 
 public class LogoTests : GameTest
 {
@@ -9,7 +10,7 @@ public class LogoTests : GameTest
 		Host.LoadLevel("Logo");
 		MainCamera();
 		FadeScript fade = Fade();
-		Make("Logo", 0, 0, typeof(LogoScreenScript));
+		Make("Logo", 0, 0).AddComponent<LogoScreenScript>();
 		Host.Run(2.19f);
 		Assert.False(fade.fadeOut);
 		Host.Run(0.03f);
