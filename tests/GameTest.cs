@@ -1,15 +1,19 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on a new engine and the game's rules as they are when it starts: both keep static
-// state. The scene's pieces come from the example's World1Level1.
+// Each test starts on a new engine and the game's rules as they are when the game starts: both keep
+// static state. The scene's pieces come from the example's World1Level1.
 public abstract class GameTest
 {
+	static readonly FieldInfo[] rules = typeof(GameRulesScript).GetFields(BindingFlags.Static | BindingFlags.Public);
+	static readonly object[] rulesAtStart = System.Array.ConvertAll(rules, rule => rule.GetValue(null));
+
 	protected GameTest()
 	{
 		Host.Reset();
-		typeof(GameRulesScript).TypeInitializer.Invoke(null, null);
+		for (int i = 0; i < rules.Length; i++) rules[i].SetValue(null, rulesAtStart[i]);
 	}
 }
