@@ -1,21 +1,9 @@
-using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 using static World1Level1;
 
 public class ScreensTests : GameTest
 {
-	// GameTest's TypeInitializer.Invoke leaves the rules as the last test left them on this runtime;
-	// a call of the type initializer from emitted code runs it again.
-	public ScreensTests()
-	{
-		DynamicMethod reset = new DynamicMethod("Reset", null, System.Type.EmptyTypes, typeof(GameRulesScript), true);
-		ILGenerator code = reset.GetILGenerator();
-		code.Emit(OpCodes.Call, typeof(GameRulesScript).TypeInitializer);
-		code.Emit(OpCodes.Ret);
-		reset.Invoke(null, null);
-	}
-
 	static T Add<T>(string name, float x, float y) where T : Component
 	{
 		GameObject made = Make(name, x, y);
