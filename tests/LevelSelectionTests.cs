@@ -4,17 +4,6 @@ using static World1Level1;
 
 public class LevelSelectionTests : GameTest
 {
-	// GameTest's second run of GameRulesScript's initializer does nothing on this runtime: the rules that
-	// these tests read start as the game starts them.
-	public LevelSelectionTests()
-	{
-		GameRulesScript.selectedWorldNumber = GameRulesScript.selectedLevelNumber = GameRulesScript.levelsUnlocked = 1;
-		GameRulesScript.world1LevelsUnlocked = GameRulesScript.worldsUnlocked = 1;
-		GameRulesScript.world2LevelsUnlocked = GameRulesScript.world3LevelsUnlocked = GameRulesScript.lastLevelsUnlocked = GameRulesScript.howManyMedals = 0;
-		GameRulesScript.heartMedalGetShown = GameRulesScript.starMedalGetShown = GameRulesScript.clockMedalGetShown = GameRulesScript.soundsOn = true;
-		GameRulesScript.playerHasStarted = GameRulesScript.levelFinished = false;
-	}
-
 	// The level selection's panel with the fade, the camera and the golden medals, as "ChooseLevel" holds them.
 	static ChooseLevelScript Panel()
 	{
