@@ -164,19 +164,20 @@ public static class World1Level1
 		return script;
 	}
 
-	// The whole level, as LoadLevel("World1Level1") makes it.
+	// The whole level, as LoadLevel("World1Level1") makes it: the nest on the ground, three stars along
+	// the ground, an icicle over the way and the volcano at the end.
 	public static void Build()
 	{
 		MainCamera().gameObject.AddComponent<CameraScript>();
 		CheckpointScript nest = Nest(0, 0, 3);
 		Dragon(0, 0, nest);
 		Timer(3, 0, 0, 0);
-		Ground(30, -4, 80);
-		Star(12, -2.5f);
-		Star(24, -2.5f);
-		Star(36, -2.5f);
-		Icicle(45, 6);
-		Volcano(60, -2);
+		Ground(30, -0.9f, 80);
+		Star(14, -0.4f);
+		Star(30, -0.4f);
+		Star(46, -0.4f);
+		Icicle(38, 4);
+		Volcano(62, 1.6f);
 		Fade();
 		Music();
 	}
