@@ -4,16 +4,6 @@ using static World1Level1;
 
 public class FinishLevelTests : GameTest
 {
-	// GameTest's TypeInitializer.Invoke doesn't run the initializers again: the rules this file reads, as a new game has them.
-	public FinishLevelTests()
-	{
-		GameRulesScript.selectedWorldNumber = GameRulesScript.selectedLevelNumber = 1;
-		GameRulesScript.selectedLevelName = "World1Level1";
-		GameRulesScript.levelsUnlocked = GameRulesScript.world1LevelsUnlocked = GameRulesScript.worldsUnlocked = 1;
-		GameRulesScript.playerHasStarted = GameRulesScript.levelHasEnded = GameRulesScript.levelFinished = GameRulesScript.outroShown = false;
-		GameRulesScript.soundsOn = GameRulesScript.musicOn = true;
-	}
-
 	// A level's scene with the dragon at its nest, the time, the fade and the music; the volcano far off.
 	static PlayerScript Level(string name, int time1, int time2, int time3, int time4)
 	{
