@@ -42,7 +42,7 @@ public class FollowMonkeyScript : MonoBehaviour
 			other.transform.position = new Vector3 (1000, 1000, -1000);
 			mySpriteRenderer.sprite = awakeSprite;
 			myTrigger.enabled = true;
-			transform.GetComponent<Rigidbody2D>().velocity = dragon.position - transform.position*1.05f;
+			transform.GetComponent<Rigidbody2D>().velocity = (dragon.position - transform.position)*1.05f;
 		}
 	}
 }

@@ -6,12 +6,6 @@ using static World1Level1;
 
 public class TargetsAndBossesTests : GameTest
 {
-	// GameTest's reset leaves the rules' fields that start at their default values as the last test left them.
-	public TargetsAndBossesTests()
-	{
-		GameRulesScript.playerHasStarted = GameRulesScript.levelHasEnded = false;
-	}
-
 	static readonly Vector3 away = new Vector3(-500, 500, 0);
 
 	static Transform Fireball()
@@ -109,7 +103,7 @@ public class TargetsAndBossesTests : GameTest
 	public void FireballsBreakBurnWakeAndKnockAwayTargetsThatComeBackAtRestart()
 	{
 		Transform fireball = Fireball();
-		Transform dragon = Make("Dragon", 0, -50).transform;
+		Make("Dragon", 31, -1);
 		BreakingIceScript ice = Piece<BreakingIceScript>("Ice", 5, 0, false, true);
 		GameObject bush = Make("Bush", 10, 0);
 		bush.AddComponent<SpriteRenderer>().sortingLayerName = "Between ground and grass";
@@ -141,7 +135,7 @@ public class TargetsAndBossesTests : GameTest
 		Assert.True(barrel.transform.position.x > 16 && spikeBall.transform.position.x > 21);
 		Assert.NotEqual("(0.00, 1.00, 0.00)", trap.transform.up.ToString());
 		Assert.Equal("Awake", Sprite(monkey));
-		Assert.True(Vector2.Distance(monkey.transform.position, dragon.position) < 40);
+		Assert.True(monkey.transform.position.x > 30 && monkey.transform.position.y < 0);
 		Restart();
 		Assert.True(ice.GetComponent<SpriteRenderer>().enabled && ice.GetComponent<BoxCollider2D>().enabled);
 		Assert.False(flames.isPlaying || flamesRenderer.enabled);
