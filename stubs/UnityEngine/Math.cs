@@ -33,7 +33,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0; }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
@@ -186,8 +185,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random generator = new System.Random();
-
-		public static void InitState(int seed) { generator = new System.Random(seed); }
 
 		// The maximum is left out.
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }

@@ -40,8 +40,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		// An object made by the host is in the current scene.
 		public GameObject(string name)
 		{
@@ -53,8 +51,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return myTransform; } }
-
-		public GameObject gameObject { get { return this; } }
 
 		// A prefab stays out of the scene: it is not found and never runs.
 		public static GameObject Prefab(string name)
@@ -89,8 +85,6 @@ namespace UnityEngine
 				if (o.tag == tag && o.inScene) found.Add(o);
 			return found.ToArray();
 		}
-
-		public bool CompareTag(string tag) { return this.tag == tag; }
 
 		public Component AddComponent(Type type)
 		{
@@ -233,8 +227,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? local : parentTransform.rotation * local; }
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
-
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
 		// Setting the parent keeps the world position and rotation.
 		public Transform parent
