@@ -43,7 +43,7 @@ public class MusicScript : MonoBehaviour
 		}
 		
 		// The fourth music starts when the end level music is over
-		if (playMusic4 && !playEndLevelMusic && !myAudioSource.isPlaying)
+		if (playMusic4 && !myAudioSource.isPlaying)
 		{
 			playMusic4 = false;
 			myAudioSource.clip = music4;
