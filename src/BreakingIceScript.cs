@@ -7,6 +7,8 @@ public class BreakingIceScript : MonoBehaviour {
 	Collider2D myCollider;
 	Collider2D myTrigger;
 	
+
+	
 	void Start () {
 		mySpriteRenderer = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
 		
