@@ -18,16 +18,6 @@ namespace UnityEngine
 				if (c is MonoBehaviour) Call((MonoBehaviour)c, message, args);
 		}
 
-		static List<MonoBehaviour> Scripts()
-		{
-			List<MonoBehaviour> found = new List<MonoBehaviour>();
-			foreach (GameObject o in GameObject.all.ToArray())
-				if (o.inScene)
-					foreach (Component c in o.components.ToArray())
-						if (c is MonoBehaviour) found.Add((MonoBehaviour)c);
-			return found;
-		}
-
 		static void Call(MonoBehaviour script, string message, params object[] args)
 		{
 			MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -49,14 +39,14 @@ namespace UnityEngine
 			while (woke)
 			{
 				woke = false;
-				foreach (MonoBehaviour s in Scripts())
+				foreach (MonoBehaviour s in GameObject.InScene<MonoBehaviour>())
 					if (!s.awoken) { s.awoken = true; woke = true; Call(s, "Awake"); }
-				foreach (MonoBehaviour s in Scripts())
-					if (s.awoken && !s.started && s.enabled && s.gameObject.inScene) { s.started = true; woke = true; Call(s, "Start"); }
+				foreach (MonoBehaviour s in GameObject.InScene<MonoBehaviour>())
+					if (s.awoken && !s.started && s.enabled) { s.started = true; woke = true; Call(s, "Start"); }
 			}
 			Physics2D.Step(dt);
-			foreach (MonoBehaviour s in Scripts())
-				if (s.started && s.enabled && s.gameObject.inScene) Call(s, "Update");
+			foreach (MonoBehaviour s in GameObject.InScene<MonoBehaviour>())
+				if (s.started && s.enabled) Call(s, "Update");
 			Input.EndFrame();
 			if (Application.levelToLoad != null) Load();
 		}

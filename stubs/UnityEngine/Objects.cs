@@ -78,6 +78,17 @@ namespace UnityEngine
 			return null;
 		}
 
+		// The components of type T on the objects in the scene, in the order the objects were made.
+		internal static List<T> InScene<T>() where T : Component
+		{
+			List<T> found = new List<T>();
+			foreach (GameObject o in all.ToArray())
+				if (o.inScene)
+					foreach (Component c in o.components.ToArray())
+						if (c is T) found.Add((T)c);
+			return found;
+		}
+
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			List<GameObject> found = new List<GameObject>();

@@ -73,12 +73,7 @@ namespace UnityEngine
 
 		static List<Collider2D> Colliders()
 		{
-			List<Collider2D> found = new List<Collider2D>();
-			foreach (GameObject o in GameObject.all.ToArray())
-				if (o.inScene)
-					foreach (Component c in o.components)
-						if (c is Collider2D && ((Collider2D)c).enabled) found.Add((Collider2D)c);
-			return found;
+			return GameObject.InScene<Collider2D>().FindAll(c => c.enabled);
 		}
 
 		public static int OverlapAreaNonAlloc(Vector2 pointA, Vector2 pointB, Collider2D[] results)
@@ -95,10 +90,7 @@ namespace UnityEngine
 		// OnTriggerStay2D on every frame, to the scripts of both objects.
 		internal static void Step(float dt)
 		{
-			foreach (GameObject o in GameObject.all.ToArray())
-				if (o.inScene)
-					foreach (Component c in o.components.ToArray())
-						if (c is Rigidbody2D) ((Rigidbody2D)c).Step(dt);
+			foreach (Rigidbody2D body in GameObject.InScene<Rigidbody2D>()) body.Step(dt);
 			List<Collider2D> colliders = Colliders();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
@@ -110,7 +102,6 @@ namespace UnityEngine
 				}
 			foreach ((Collider2D a, Collider2D b) in now)
 			{
-				if (!a.gameObject.inScene || !b.gameObject.inScene) continue;
 				if (!touching.Contains((a, b)))
 				{
 					Host.Send(a.gameObject, "OnTriggerEnter2D", b);
