@@ -32,13 +32,6 @@ public class DragonTests : GameTest
 		Input.SetMouseButton(button, false);
 	}
 
-	static void Press(string key)
-	{
-		Input.SetKey(key, true);
-		Host.Frame();
-		Input.SetKey(key, false);
-	}
-
 	static void Touch(float x, float y)
 	{
 		Input.SetTouches(new Vector2(x, y));

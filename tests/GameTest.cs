@@ -16,4 +16,12 @@ public abstract class GameTest
 		Host.Reset();
 		for (int i = 0; i < rules.Length; i++) rules[i].SetValue(null, rulesAtStart[i]);
 	}
+
+	// The key held for a frame, then released.
+	protected static void Press(string key)
+	{
+		Input.SetKey(key, true);
+		Host.Frame();
+		Input.SetKey(key, false);
+	}
 }

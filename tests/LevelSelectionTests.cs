@@ -80,13 +80,6 @@ public class LevelSelectionTests : GameTest
 		return (GameRulesScript.selectedWorldNumber, GameRulesScript.selectedLevelNumber);
 	}
 
-	static void Press(string key)
-	{
-		Input.SetKey(key, true);
-		Host.Frame();
-		Input.SetKey(key, false);
-	}
-
 	static void Browse(string key)
 	{
 		Press(key);
