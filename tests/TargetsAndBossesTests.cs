@@ -116,7 +116,7 @@ public class TargetsAndBossesTests : GameTest
 		BarrelShootingArrowsScript barrel = Piece<BarrelShootingArrowsScript>("Barrel shooting arrows", 15, 0, true);
 		barrel.shootingArrow = ArrowPrefab("Shooting arrow");
 		SpikeBallCupScript spikeBall = Piece<SpikeBallCupScript>("Spike ball", 20, 0, true);
-		SpikeHingeTrapScript trap = Piece<SpikeHingeTrapScript>("Spike hinge trap", 25, 0, true);
+		SpikeHingeTrapScript trap = Piece<SpikeHingeTrapScript>("Spike hinge trap", -34, 0, true);
 		FollowMonkeyScript monkey = Piece<FollowMonkeyScript>("Monkey", 30, 0, false, true);
 		monkey.sleepSprite = new Sprite("Asleep");
 		monkey.awakeSprite = new Sprite("Awake");
@@ -125,7 +125,7 @@ public class TargetsAndBossesTests : GameTest
 		Hit(fireball, fire.transform.position);
 		Hit(fireball, new Vector3(14.7f, 0, 0));
 		Hit(fireball, new Vector3(19.7f, 0, 0));
-		Hit(fireball, new Vector3(25, 0.3f, 0));
+		Hit(fireball, new Vector3(-34.3f, 0.3f, 0));
 		Hit(fireball, monkey.transform.position);
 		Host.Run(0.5f);
 		Assert.False(ice.GetComponent<SpriteRenderer>().enabled);
@@ -133,7 +133,7 @@ public class TargetsAndBossesTests : GameTest
 		Assert.True(flames.isPlaying && flamesRenderer.enabled);
 		Assert.Equal("Grass", flamesRenderer.sortingLayerName);
 		Assert.True(barrel.transform.position.x > 16 && spikeBall.transform.position.x > 21);
-		Assert.NotEqual("(0.00, 1.00, 0.00)", trap.transform.up.ToString());
+		Assert.True(trap.transform.position.x > -34 && trap.transform.position.y < 0);
 		Assert.Equal("Awake", Sprite(monkey));
 		Assert.True(monkey.transform.position.x > 30 && monkey.transform.position.y < 0);
 		Restart();
@@ -141,9 +141,11 @@ public class TargetsAndBossesTests : GameTest
 		Assert.False(flames.isPlaying || flamesRenderer.enabled);
 		Assert.Equal("(15.00, 0.00, 0.00)", barrel.transform.position.ToString());
 		Assert.Equal("(20.00, 0.00, 0.00)", spikeBall.transform.position.ToString());
-		Assert.Equal("(0.00, 1.00, 0.00)", trap.transform.up.ToString());
+		Vector3 trapStopped = trap.transform.position;
 		Assert.Equal("(30.00, 0.00, 0.00)", monkey.transform.position.ToString());
 		Assert.Equal("Asleep", Sprite(monkey));
+		Host.Run(0.5f);
+		Assert.Equal(trapStopped, trap.transform.position);
 	}
 
 	[Fact]
