@@ -6,30 +6,12 @@ using static World1Level1;
 
 public class DragonTests : GameTest
 {
-	static PlayerScript Level(int nestHealth = 3)
-	{
-		Host.LoadLevel("World1Level1");
-		MainCamera().gameObject.AddComponent<CameraScript>();
-		PlayerScript dragon = Dragon(0, 0, Nest(0, 0, nestHealth));
-		Timer(3, 0, 0, 0);
-		Fade();
-		return dragon;
-	}
-
 	static PlayerScript StartedLevel()
 	{
 		PlayerScript dragon = Level();
 		Host.Run(0.5f);
 		Click(640, 360);
 		return dragon;
-	}
-
-	static void Click(float x, float y, int button = 0)
-	{
-		Input.mousePosition = new Vector3(x, y, 0);
-		Input.SetMouseButton(button, true);
-		Host.Frame();
-		Input.SetMouseButton(button, false);
 	}
 
 	static void Touch(float x, float y)
@@ -247,7 +229,7 @@ public class DragonTests : GameTest
 	[Fact]
 	public void RetryByKeyOrCornerStartsAgainAtTheNestWithItsHealthAndTime()
 	{
-		PlayerScript dragon = Level(2);
+		PlayerScript dragon = Level(nestHealth: 2);
 		Rigidbody2D body = dragon.GetComponent<Rigidbody2D>();
 		TimeScript timer = GameObject.Find("Colon").GetComponent<TimeScript>();
 		GameObject retry = Make("Retry button", 0, 0);

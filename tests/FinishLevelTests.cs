@@ -4,25 +4,6 @@ using static World1Level1;
 
 public class FinishLevelTests : GameTest
 {
-	// A level's scene with the dragon at its nest, the time, the fade and the music; the volcano far off.
-	static PlayerScript Level(string name, int time1, int time2, int time3, int time4)
-	{
-		Host.LoadLevel(name);
-		MainCamera().gameObject.AddComponent<CameraScript>();
-		PlayerScript dragon = Dragon(0, 0, Nest(0, 0, 3));
-		Timer(time1, time2, time3, time4);
-		Fade();
-		Music();
-		return dragon;
-	}
-
-	static void Press(string key, float seconds)
-	{
-		Input.SetKey(key, true);
-		Host.Run(seconds);
-		Input.SetKey(key, false);
-	}
-
 	static void Reach(VolcanoScript volcano, PlayerScript dragon)
 	{
 		volcano.transform.position = dragon.transform.position;
@@ -32,7 +13,7 @@ public class FinishLevelTests : GameTest
 	[Fact]
 	public void TheDragonCollectsTheStarAndTheVolcanoSavesTheMedalsAndEndsTheLevel()
 	{
-		PlayerScript dragon = Level("World1Level1", 3, 0, 0, 0);
+		PlayerScript dragon = Level();
 		Ground(30, -0.9f, 80);
 		StarScript star = Star(5, -0.3f);
 		Volcano(11, 0);
@@ -63,7 +44,7 @@ public class FinishLevelTests : GameTest
 	[Fact]
 	public void TimeCountsDownTurnsRedAtZeroAndThenGivesNoClockMedal()
 	{
-		PlayerScript dragon = Level("World1Level1", 0, 0, 1, 2);
+		PlayerScript dragon = Level(time1: 0, time3: 1, time4: 2);
 		VolcanoScript volcano = Volcano(30, 0);
 		TimeScript time = GameObject.Find("Colon").GetComponent<TimeScript>();
 		Host.Run(0.5f);
@@ -85,7 +66,7 @@ public class FinishLevelTests : GameTest
 	[Fact]
 	public void TheHeartMedalIsNotSavedWhenHurt()
 	{
-		PlayerScript dragon = Level("World1Level1", 3, 0, 0, 0);
+		PlayerScript dragon = Level();
 		Icicle(0, 0);
 		VolcanoScript volcano = Volcano(30, 0);
 		Host.Frame();
@@ -101,7 +82,7 @@ public class FinishLevelTests : GameTest
 		GameRulesScript.selectedLevelName = "World1Level10";
 		GameRulesScript.selectedLevelNumber = 10;
 		GameRulesScript.levelsUnlocked = GameRulesScript.world1LevelsUnlocked = 10;
-		PlayerScript dragon = Level("World1Level10", 3, 0, 0, 0);
+		PlayerScript dragon = Level("World1Level10");
 		AudioSource music = GameObject.Find("Music").GetComponent<AudioSource>();
 		Reach(Volcano(30, 0), dragon);
 		Assert.Equal(2, GameRulesScript.worldsUnlocked);
@@ -117,13 +98,13 @@ public class FinishLevelTests : GameTest
 		GameRulesScript.selectedWorldNumber = 3;
 		GameRulesScript.selectedLevelNumber = 5;
 		GameRulesScript.selectedLevelName = "World3Level5";
-		PlayerScript dragon = Level("World3Level5", 3, 0, 0, 0);
+		PlayerScript dragon = Level("World3Level5");
 		Reach(Volcano(30, 0), dragon);
 		Host.Run(0.5f);
 		Assert.Equal("Outro", Application.loadedLevelName);
 		GameRulesScript.outroShown = true;
 		GameRulesScript.levelHasEnded = false;
-		dragon = Level("World3Level5", 3, 0, 0, 0);
+		dragon = Level("World3Level5");
 		Reach(Volcano(30, 0), dragon);
 		Host.Run(0.5f);
 		Assert.Equal("ChooseLevel", Application.loadedLevelName);

@@ -1,6 +1,7 @@
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static World1Level1;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -17,11 +18,33 @@ public abstract class GameTest
 		for (int i = 0; i < rules.Length; i++) rules[i].SetValue(null, rulesAtStart[i]);
 	}
 
-	// The key held for a frame, then released.
-	protected static void Press(string key)
+	// The key held for a frame or the given seconds, then released.
+	protected static void Press(string key, float seconds = 1 / 60f)
 	{
 		Input.SetKey(key, true);
-		Host.Frame();
+		Host.Run(seconds);
 		Input.SetKey(key, false);
+	}
+
+	// The mouse button held for a frame at the pixel, then released.
+	protected static void Click(float x, float y, int button = 0)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		Input.SetMouseButton(button, true);
+		Host.Frame();
+		Input.SetMouseButton(button, false);
+	}
+
+	// A level's scene with the dragon at its nest, the time, the fade and the music, as the example's
+	// World1Level1 makes them.
+	protected static PlayerScript Level(string name = "World1Level1", int nestHealth = 3, int time1 = 3, int time2 = 0, int time3 = 0, int time4 = 0)
+	{
+		Host.LoadLevel(name);
+		MainCamera().gameObject.AddComponent<CameraScript>();
+		PlayerScript dragon = Dragon(0, 0, Nest(0, 0, nestHealth));
+		Timer(time1, time2, time3, time4);
+		Fade();
+		Music();
+		return dragon;
 	}
 }

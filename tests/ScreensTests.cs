@@ -20,10 +20,7 @@ public class ScreensTests : GameTest
 	// origin shows 72 pixels a world unit: world (x, y) is pixel (640 + 72 x, 360 + 72 y).
 	static void Click(float x, float y)
 	{
-		Input.mousePosition = new Vector3(x, y, 0);
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
+		GameTest.Click(x, y);
 		Host.Frame();
 	}
 
