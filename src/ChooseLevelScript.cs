@@ -35,9 +35,6 @@ public class ChooseLevelScript : MonoBehaviour
 	
 	public virtual void  Start()
 	{
-		changeLevelSound.volume = GameRulesScript.soundsVolume / 100 / 1.2f;
-		GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
-		
 		if (Time.realtimeSinceStartup < 4) {
 			GameRulesScript.selectedWorldNumber = 1;
 			GameRulesScript.world1LevelsUnlocked = PlayerPrefs.GetInt("world1LevelsUnlocked");
@@ -76,6 +73,9 @@ public class ChooseLevelScript : MonoBehaviour
 				GameRulesScript.musicOn = true;
 			}
 		}
+		
+		changeLevelSound.volume = GameRulesScript.soundsVolume / 100 / 1.2f;
+		GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
 		
 		PlayerPrefs.SetInt("levelsUnlocked", GameRulesScript.levelsUnlocked);
 		PlayerPrefs.SetInt("world1LevelsUnlocked", GameRulesScript.world1LevelsUnlocked);
@@ -566,7 +566,7 @@ public class ChooseLevelScript : MonoBehaviour
 			}
 		}
 		if (movePanel == true && movePanelDirection == "Up" && hasMovedOverCamera == true) {
-			if (transform.position.y > 0) {
+			if (transform.position.y < 0) {
 				movePanel = false;
 				
 				var position = transform.position;
@@ -652,7 +652,7 @@ public class ChooseLevelScript : MonoBehaviour
 			}
 		}
 		if (movePanel == true && movePanelDirection == "Down" && hasMovedOverCamera == true) {
-			if (transform.position.y < 0) {
+			if (transform.position.y > 0) {
 				movePanel = false;
 				
 				var position = transform.position;
