@@ -14,8 +14,8 @@ public class BigGroundColorScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Component)transform).GetComponent<Renderer>().material.color = new Vector4(GameRulesScript.groundColor.x, GameRulesScript.groundColor.y, GameRulesScript.groundColor.z, 1);
-		((Component)transform).GetComponent<Renderer>().sortingLayerName = "Ground";
+		transform.GetComponent<Renderer>().material.color = new Vector4(GameRulesScript.groundColor.x, GameRulesScript.groundColor.y, GameRulesScript.groundColor.z, 1);
+		transform.GetComponent<Renderer>().sortingLayerName = "Ground";
 	}
 
 	public virtual void Update()

@@ -10,15 +10,15 @@ public class BurnScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (((Component)transform.parent).GetComponent<Renderer>().sortingLayerName == "Background ground") ((Component)((Component)this).GetComponent<ParticleSystem>()).GetComponent<Renderer>().sortingLayerName = "Between background and dragon";
-		if (((Component)transform.parent).GetComponent<Renderer>().sortingLayerName == "Between ground and grass") ((Component)((Component)this).GetComponent<ParticleSystem>()).GetComponent<Renderer>().sortingLayerName = "Grass";
-		((Component)((Component)this).GetComponent<ParticleSystem>()).GetComponent<Renderer>().enabled = false;
+		if (transform.parent.GetComponent<Renderer>().sortingLayerName == "Background ground") GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = "Between background and dragon";
+		if (transform.parent.GetComponent<Renderer>().sortingLayerName == "Between ground and grass") GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = "Grass";
+		GetComponent<ParticleSystem>().GetComponent<Renderer>().enabled = false;
 	}
 
 	public virtual void Update()
 	{
 		if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded) {
-			((Component)((Component)this).GetComponent<ParticleSystem>()).GetComponent<Renderer>().enabled = false;
+			GetComponent<ParticleSystem>().GetComponent<Renderer>().enabled = false;
 			GetComponent<ParticleSystem>().Clear();
 			GetComponent<ParticleSystem>().Stop();
 		}
@@ -27,8 +27,8 @@ public class BurnScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (((Component)other).CompareTag("Fireball") && !((Component)((Component)this).GetComponent<ParticleSystem>()).GetComponent<Renderer>().enabled) {
-			((Component)((Component)this).GetComponent<ParticleSystem>()).GetComponent<Renderer>().enabled = true;
+		if (other.CompareTag("Fireball") && !GetComponent<ParticleSystem>().GetComponent<Renderer>().enabled) {
+			GetComponent<ParticleSystem>().GetComponent<Renderer>().enabled = true;
 			GetComponent<ParticleSystem>().Play();
 		}
 	}

@@ -31,12 +31,12 @@ public class CameraBobbingButtonScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!((Component)mySpriteRenderer).GetComponent<Renderer>().enabled && Input.GetMouseButton(0)) mouseButtonHasBeenUp = false;
-		if (((Component)mySpriteRenderer).GetComponent<Renderer>().enabled && Input.GetMouseButtonUp(0)) mouseButtonHasBeenUp = true;
-		if (((Component)mySpriteRenderer).GetComponent<Renderer>().enabled) {
+		if (!mySpriteRenderer.GetComponent<Renderer>().enabled && Input.GetMouseButton(0)) mouseButtonHasBeenUp = false;
+		if (mySpriteRenderer.GetComponent<Renderer>().enabled && Input.GetMouseButtonUp(0)) mouseButtonHasBeenUp = true;
+		if (mySpriteRenderer.GetComponent<Renderer>().enabled) {
 			if (Input.GetMouseButtonDown(0) && mouseButtonHasBeenUp) {
 				mousePos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.nearClipPlane));
-				if (!(mousePos.x <= ((Component)this).transform.position.x - 1)) if (!(mousePos.x >= ((Component)this).transform.position.x + 1)) if (!(mousePos.y <= ((Component)this).transform.position.y - 1)) if (!(mousePos.y >= ((Component)this).transform.position.y + 1)) {
+				if (!(mousePos.x <= transform.position.x - 1)) if (!(mousePos.x >= transform.position.x + 1)) if (!(mousePos.y <= transform.position.y - 1)) if (!(mousePos.y >= transform.position.y + 1)) {
 					if (GameRulesScript.cameraBobbing) {
 						GameRulesScript.cameraBobbing = false;
 						PlayerPrefs.SetString("CameraBobbing", "false");
@@ -52,36 +52,36 @@ public class CameraBobbingButtonScript : MonoBehaviour
 			if (!GameRulesScript.cameraBobbing) {
 				mySpriteRenderer.sprite = bobbingOffSprite;
 				zRotation = 0;
-				rotationQuaternion = ((Component)this).transform.rotation;
+				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
 				euler.z = zRotation;
 				Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
-				Quaternion ignored1p = ((Component)this).transform.rotation = rotationQuaternion;
+				Quaternion ignored1p = transform.rotation = rotationQuaternion;
 			}
 			if (GameRulesScript.cameraBobbing) {
 				mySpriteRenderer.sprite = bobbingOnSprite;
-				((Component)this).transform.Rotate(0, 0, rotateCameraZSpeed * Time.deltaTime);
+				transform.Rotate(0, 0, rotateCameraZSpeed * Time.deltaTime);
 				if (rotateCameraZDir == 1) rotateCameraZSpeed += 10 * Time.deltaTime;
 				if (rotateCameraZDir == -1) rotateCameraZSpeed -= 10 * Time.deltaTime;
-				if (rotateCameraZDir == 1) if (!(((Component)this).transform.rotation.eulerAngles.z <= 1.5f)) if (!(((Component)this).transform.rotation.eulerAngles.z >= 89)) rotateCameraZDir *= -1;
-				if (rotateCameraZDir == -1) if (!(((Component)this).transform.rotation.eulerAngles.z >= 358.5f)) if (!(((Component)this).transform.rotation.eulerAngles.z <= 300)) rotateCameraZDir *= -1;
+				if (rotateCameraZDir == 1) if (!(transform.rotation.eulerAngles.z <= 1.5f)) if (!(transform.rotation.eulerAngles.z >= 89)) rotateCameraZDir *= -1;
+				if (rotateCameraZDir == -1) if (!(transform.rotation.eulerAngles.z >= 358.5f)) if (!(transform.rotation.eulerAngles.z <= 300)) rotateCameraZDir *= -1;
 				if (!(rotateCameraZSpeed >= -10)) rotateCameraZSpeed = -10;
 				if (!(rotateCameraZSpeed <= 10)) rotateCameraZSpeed = 10;
-				if (!(((Component)this).transform.rotation.eulerAngles.z >= 350)) if (!(((Component)this).transform.rotation.eulerAngles.z <= 300)) {
+				if (!(transform.rotation.eulerAngles.z >= 350)) if (!(transform.rotation.eulerAngles.z <= 300)) {
 					zRotation = 350;
-					rotationQuaternion = ((Component)this).transform.rotation;
+					rotationQuaternion = transform.rotation;
 					euler = rotationQuaternion.eulerAngles;
 					euler.z = zRotation;
 					Vector3 ignored2p = rotationQuaternion.eulerAngles = euler;
-					Quaternion ignored3p = ((Component)this).transform.rotation = rotationQuaternion;
+					Quaternion ignored3p = transform.rotation = rotationQuaternion;
 				}
-				if (!(((Component)this).transform.rotation.eulerAngles.z <= 10)) if (!(((Component)this).transform.rotation.eulerAngles.z >= 90)) {
+				if (!(transform.rotation.eulerAngles.z <= 10)) if (!(transform.rotation.eulerAngles.z >= 90)) {
 					zRotation = 3;
-					rotationQuaternion = ((Component)this).transform.rotation;
+					rotationQuaternion = transform.rotation;
 					euler = rotationQuaternion.eulerAngles;
 					euler.z = zRotation;
 					Vector3 ignored4p = rotationQuaternion.eulerAngles = euler;
-					Quaternion ignored5p = ((Component)this).transform.rotation = rotationQuaternion;
+					Quaternion ignored5p = transform.rotation = rotationQuaternion;
 				}
 			}
 		}

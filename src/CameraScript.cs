@@ -1,5 +1,4 @@
 using System;
-using Object = UnityEngine.Object;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -39,43 +38,43 @@ public class CameraScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component)this).transform.position = new Vector3(whoToFollow.position.x, whoToFollow.position.y, -10);
+		transform.position = new Vector3(whoToFollow.position.x, whoToFollow.position.y, -10);
 		int zRotation;
 		Quaternion rotationQuaternion;
 		Vector3 euler;
 		if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded) {
 			zRotation = 0;
-			rotationQuaternion = ((Component)this).transform.rotation;
+			rotationQuaternion = transform.rotation;
 			euler = rotationQuaternion.eulerAngles;
 			euler.z = zRotation;
 			Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
-			Quaternion ignored1p = ((Component)this).transform.rotation = rotationQuaternion;
+			Quaternion ignored1p = transform.rotation = rotationQuaternion;
 		}
 		if (GameRulesScript.cameraBobbing && GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded && !GameRulesScript.cameraRotating) {
-			((Component)this).transform.Rotate(0, 0, rotateCameraZSpeed * Time.deltaTime);
+			transform.Rotate(0, 0, rotateCameraZSpeed * Time.deltaTime);
 			if (rotateCameraZDir == 1) rotateCameraZSpeed += 10 * Time.deltaTime;
 			if (rotateCameraZDir == -1) rotateCameraZSpeed -= 10 * Time.deltaTime;
-			if (rotateCameraZDir == 1) if (!(((Component)this).transform.rotation.eulerAngles.z <= 1)) if (!(((Component)this).transform.rotation.eulerAngles.z >= 89)) rotateCameraZDir *= -1;
-			if (rotateCameraZDir == -1) if (!(((Component)this).transform.rotation.eulerAngles.z >= 359)) if (!(((Component)this).transform.rotation.eulerAngles.z <= 300)) rotateCameraZDir *= -1;
+			if (rotateCameraZDir == 1) if (!(transform.rotation.eulerAngles.z <= 1)) if (!(transform.rotation.eulerAngles.z >= 89)) rotateCameraZDir *= -1;
+			if (rotateCameraZDir == -1) if (!(transform.rotation.eulerAngles.z >= 359)) if (!(transform.rotation.eulerAngles.z <= 300)) rotateCameraZDir *= -1;
 			if (!(rotateCameraZSpeed >= -10)) rotateCameraZSpeed = -10;
 			if (!(rotateCameraZSpeed <= 10)) rotateCameraZSpeed = 10;
-			if (!(((Component)this).transform.rotation.eulerAngles.z >= 350)) if (!(((Component)this).transform.rotation.eulerAngles.z <= 300)) {
+			if (!(transform.rotation.eulerAngles.z >= 350)) if (!(transform.rotation.eulerAngles.z <= 300)) {
 				zRotation = 350;
-				rotationQuaternion = ((Component)this).transform.rotation;
+				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
 				euler.z = zRotation;
 				Vector3 ignored2p = rotationQuaternion.eulerAngles = euler;
-				Quaternion ignored3p = ((Component)this).transform.rotation = rotationQuaternion;
+				Quaternion ignored3p = transform.rotation = rotationQuaternion;
 			}
-			if (!(((Component)this).transform.rotation.eulerAngles.z <= 10)) if (!(((Component)this).transform.rotation.eulerAngles.z >= 90)) {
+			if (!(transform.rotation.eulerAngles.z <= 10)) if (!(transform.rotation.eulerAngles.z >= 90)) {
 				zRotation = 3;
-				rotationQuaternion = ((Component)this).transform.rotation;
+				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
 				euler.z = zRotation;
 				Vector3 ignored4p = rotationQuaternion.eulerAngles = euler;
-				Quaternion ignored5p = ((Component)this).transform.rotation = rotationQuaternion;
+				Quaternion ignored5p = transform.rotation = rotationQuaternion;
 			}
 		}
-		if (GameRulesScript.cameraRotating && GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded) ((Component)this).transform.Rotate(0, 0, 50 * Time.deltaTime);
+		if (GameRulesScript.cameraRotating && GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded) transform.Rotate(0, 0, 50 * Time.deltaTime);
 	}
 }

@@ -30,38 +30,38 @@ public class FadeScript : MonoBehaviour
 		screenSize.y = 2 * Camera.main.orthographicSize;
 		screenSize.x = screenSize.y * Camera.main.aspect;
 		screenCorner = screenSize.x / 2;
-		((Component)this).transform.position = new Vector3(((Component)Camera.main).transform.position.x + screenCorner, ((Component)Camera.main).transform.position.y - screenCorner, 0);
+		transform.position = new Vector3(Camera.main.transform.position.x + screenCorner, Camera.main.transform.position.y - screenCorner, 0);
 		Vector3 euler = new Vector3(0, 0, 135);
-		Quaternion rotationQuaternion = ((Component)this).transform.rotation;
+		Quaternion rotationQuaternion = transform.rotation;
 		Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
-		Quaternion ignored1p = ((Component)this).transform.rotation = rotationQuaternion;
+		Quaternion ignored1p = transform.rotation = rotationQuaternion;
 	}
 
 	public virtual void Start()
 	{
-		if ((bool) ((Component)this).GetComponent<AudioSource>()) ((Component)this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+		if ((bool) GetComponent<AudioSource>()) GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
 	}
 
 	public virtual void Update()
 	{
-		if (fadeIn) if (!(((Component)this).transform.position.y >= ((Component)Camera.main).transform.position.y + screenCorner)) ((Component)this).transform.Translate(mySpeed * Time.deltaTime, 0, 0, Space.Self);
-		if (fadeOut) if (!(((Component)this).transform.position.y <= ((Component)Camera.main).transform.position.y - screenCorner)) ((Component)this).transform.Translate(-mySpeed * Time.deltaTime, 0, 0, Space.Self);
-		if (fadeIn) if (!(((Component)this).transform.position.y < ((Component)Camera.main).transform.position.y + screenCorner)) {
-			((Component)this).GetComponent<Renderer>().enabled = false;
+		if (fadeIn) if (!(transform.position.y >= Camera.main.transform.position.y + screenCorner)) transform.Translate(mySpeed * Time.deltaTime, 0, 0, Space.Self);
+		if (fadeOut) if (!(transform.position.y <= Camera.main.transform.position.y - screenCorner)) transform.Translate(-mySpeed * Time.deltaTime, 0, 0, Space.Self);
+		if (fadeIn) if (!(transform.position.y < Camera.main.transform.position.y + screenCorner)) {
+			GetComponent<Renderer>().enabled = false;
 			fadeIn = false;
 		}
-		if (fadeOut && !((Component)((Component)this).transform).GetComponent<Renderer>().enabled) {
-			((Component)this).GetComponent<Renderer>().enabled = true;
-			((Component)this).transform.position = new Vector3(((Component)Camera.main).transform.position.x - screenCorner, ((Component)Camera.main).transform.position.y + screenCorner, 0);
+		if (fadeOut && !transform.GetComponent<Renderer>().enabled) {
+			GetComponent<Renderer>().enabled = true;
+			transform.position = new Vector3(Camera.main.transform.position.x - screenCorner, Camera.main.transform.position.y + screenCorner, 0);
 		}
-		if (fadeOut && (!(((Component)this).transform.position.y > ((Component)Camera.main).transform.position.y - screenCorner) && PlayerPrefs.GetInt("HaveInstructionsBeenShown") == 1) || (loadLevelName == "ChooseLevel" && fadeOut && ((Component)this).transform.position.y <= ((Component)Camera.main).transform.position.y - screenCorner || (loadLevelName == "Instructions" && fadeOut && ((Component)this).transform.position.y <= ((Component)Camera.main).transform.position.y - screenCorner || (loadLevelName == "Options" && fadeOut && ((Component)this).transform.position.y <= ((Component)Camera.main).transform.position.y - screenCorner || loadLevelName == "InfoScreen" && fadeOut && !(((Component)this).transform.position.y > ((Component)Camera.main).transform.position.y - screenCorner))))) Application.LoadLevel(loadLevelName);
-		if (fadeOut) if (!(((Component)this).transform.position.y > ((Component)Camera.main).transform.position.y - screenCorner) && PlayerPrefs.GetInt("HaveInstructionsBeenShown") != 1 && loadLevelName != "ChooseLevel" && loadLevelName != "Instructions" && loadLevelName != "Options" && loadLevelName != "InfoScreen") {
+		if (fadeOut && (!(transform.position.y > Camera.main.transform.position.y - screenCorner) && PlayerPrefs.GetInt("HaveInstructionsBeenShown") == 1) || (loadLevelName == "ChooseLevel" && fadeOut && transform.position.y <= Camera.main.transform.position.y - screenCorner || (loadLevelName == "Instructions" && fadeOut && transform.position.y <= Camera.main.transform.position.y - screenCorner || (loadLevelName == "Options" && fadeOut && transform.position.y <= Camera.main.transform.position.y - screenCorner || loadLevelName == "InfoScreen" && fadeOut && !(transform.position.y > Camera.main.transform.position.y - screenCorner))))) Application.LoadLevel(loadLevelName);
+		if (fadeOut) if (!(transform.position.y > Camera.main.transform.position.y - screenCorner) && PlayerPrefs.GetInt("HaveInstructionsBeenShown") != 1 && loadLevelName != "ChooseLevel" && loadLevelName != "Instructions" && loadLevelName != "Options" && loadLevelName != "InfoScreen") {
 			PlayerPrefs.SetInt("HaveInstructionsBeenShown", 1);
 			Application.LoadLevel("Intro");
 		}
 		if (playStartLevelSound) {
 			playStartLevelSound = false;
-			if (GameRulesScript.soundsOn) ((Component)this).GetComponent<AudioSource>().Play();
+			if (GameRulesScript.soundsOn) GetComponent<AudioSource>().Play();
 		}
 	}
 }

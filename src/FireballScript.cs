@@ -26,11 +26,11 @@ public class FireballScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		fireballSmoke1 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
-		fireballSmoke2 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
-		fireballSmoke3 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
-		fireballSmoke4 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
-		fireballSmoke5 =  (Transform) Object.Instantiate(fireballSmoke1, ((Component)this).transform.position, Quaternion.identity);
+		fireballSmoke1 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke2 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke3 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke4 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke5 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
 	}
 
 	public virtual void Update()
@@ -66,11 +66,11 @@ public class FireballScript : MonoBehaviour
 			euler.z = zRotation;
 			Vector3 ignored8p = rotationQuaternion.eulerAngles = euler;
 			Quaternion ignored9p = fireballSmoke5.rotation = rotationQuaternion;
-			if (whichSmoke == 0) ((Component)fireballSmoke1).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
-			if (whichSmoke == 1) ((Component)fireballSmoke2).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
-			if (whichSmoke == 2) ((Component)fireballSmoke3).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
-			if (whichSmoke == 3) ((Component)fireballSmoke4).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
-			if (whichSmoke == 4) ((Component)fireballSmoke5).transform.position = new Vector3(((Component)this).transform.position.x + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.y + Random.Range(-0.1f, 0.1f), ((Component)this).transform.position.z);
+			if (whichSmoke == 0) fireballSmoke1.transform.position = new Vector3(transform.position.x + Random.Range(-0.1f, 0.1f), transform.position.y + Random.Range(-0.1f, 0.1f), transform.position.z);
+			if (whichSmoke == 1) fireballSmoke2.transform.position = new Vector3(transform.position.x + Random.Range(-0.1f, 0.1f), transform.position.y + Random.Range(-0.1f, 0.1f), transform.position.z);
+			if (whichSmoke == 2) fireballSmoke3.transform.position = new Vector3(transform.position.x + Random.Range(-0.1f, 0.1f), transform.position.y + Random.Range(-0.1f, 0.1f), transform.position.z);
+			if (whichSmoke == 3) fireballSmoke4.transform.position = new Vector3(transform.position.x + Random.Range(-0.1f, 0.1f), transform.position.y + Random.Range(-0.1f, 0.1f), transform.position.z);
+			if (whichSmoke == 4) fireballSmoke5.transform.position = new Vector3(transform.position.x + Random.Range(-0.1f, 0.1f), transform.position.y + Random.Range(-0.1f, 0.1f), transform.position.z);
 			myTimer = Time.time;
 			whichSmoke++;
 			if (whichSmoke > 4) whichSmoke = 0;
@@ -79,6 +79,6 @@ public class FireballScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if (((Component)other).CompareTag("Ground") || ((Object) other).name == "Toggle button") ((Component)this).transform.position = new Vector3(1000, 1000, -1000);
+		if (other.CompareTag("Ground") || other.name == "Toggle button") transform.position = new Vector3(1000, 1000, -1000);
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class GargoyleScript : MonoBehaviour
@@ -18,7 +17,7 @@ public class GargoyleScript : MonoBehaviour
       this.mouthScript = (BarrelShootingArrowsScript) GameObject.Find("Mouth").GetComponent(typeof(BarrelShootingArrowsScript));
       this.mouthScript.enabled = false;
       this.mySpriteRenderer = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
-      ((Component) this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+      this.GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
    }
 
    public virtual void Update()
@@ -82,7 +81,7 @@ public class GargoyleScript : MonoBehaviour
       if (this.myHealth <= 0 && this.mouthScript.enabled)
       {
          this.mouthScript.enabled = false;
-         ((Behaviour) GameObject.Find("Gargoyle spike(Clone)").GetComponent<Collider2D>()).enabled = false;
+         GameObject.Find("Gargoyle spike(Clone)").GetComponent<Collider2D>().enabled = false;
          GameObject.Find("Gargoyle spike(Clone)").GetComponent<Renderer>().enabled = false;
       }
       if (this.myHealth > 0 || this.levelEndMusicHasBeenPlayed)
@@ -97,12 +96,12 @@ public class GargoyleScript : MonoBehaviour
 
    public virtual void OnTriggerStay2D(Collider2D other)
    {
-      if (((Object) other).name == "Spike ball" && !this.spikeBallHit)
+      if (other.name == "Spike ball" && !this.spikeBallHit)
       {
          this.spikeBallHit = true;
          this.hurtTimer = Time.time;
       }
-      if (!(((Object) other).name == "Shooting arrow(Clone)") || this.arrowHit)
+      if (!(other.name == "Shooting arrow(Clone)") || this.arrowHit)
          return;
       this.arrowHit = true;
       this.hurtTimer = Time.time;
@@ -110,11 +109,11 @@ public class GargoyleScript : MonoBehaviour
 
    public virtual void OnTriggerEnter2D(Collider2D other)
    {
-      if (!(((Component) other).tag == "Fireball") || !(((Object) this.transform).name != "Rotating barrel shooting arrows") || !this.armorRemoved)
+      if (!(other.tag == "Fireball") || !(this.transform.name != "Rotating barrel shooting arrows") || !this.armorRemoved)
          return;
       if (GameRulesScript.soundsOn)
-         ((Component) this).GetComponent<AudioSource>().Play();
-      ((Component) other).transform.position = new Vector3(1000f, 1000f, -1000f);
+         this.GetComponent<AudioSource>().Play();
+      other.transform.position = new Vector3(1000f, 1000f, -1000f);
       this.hurtTimer = Time.time - 1f;
       this.myHealth--;
    }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class IcicleScript : MonoBehaviour
@@ -16,7 +15,7 @@ public class IcicleScript : MonoBehaviour
       this.startPosition = (Vector2) this.transform.position;
       this.dragon = GameObject.Find("Dragon").transform;
       this.mySpriteRenderer = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
-      ((Component) this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+      this.GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
    }
 
    public virtual void Update()
@@ -50,26 +49,26 @@ public class IcicleScript : MonoBehaviour
 
    public virtual void OnTriggerEnter2D(Collider2D other)
    {
-      if (((Component) other).CompareTag("Ground") && (double) this.transform.GetComponent<Rigidbody2D>().velocity.y < 0.0)
+      if (other.CompareTag("Ground") && (double) this.transform.GetComponent<Rigidbody2D>().velocity.y < 0.0)
          this.mySpriteRenderer.enabled = false;
-      if (((Object) other).name == "Dragon" && (double) ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
+      if (other.name == "Dragon" && (double) ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
       {
          if (GameRulesScript.soundsOn)
-            ((Component) this).GetComponent<AudioSource>().Play();
-         ((PlayerScript) ((Component) other).transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
-         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
-         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health - 1;
-         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+            this.GetComponent<AudioSource>().Play();
+         ((PlayerScript) other.transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+         ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+         ((PlayerScript) other.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) other.GetComponent(typeof(PlayerScript))).health - 1;
+         ((PlayerScript) other.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
          this.mySpriteRenderer.enabled = false;
       }
-      if (!(((Object) other).name == "Dragon head collider") || (double) ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
+      if (!(other.name == "Dragon head collider") || (double) ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
          return;
       if (GameRulesScript.soundsOn)
-         ((Component) this).GetComponent<AudioSource>().Play();
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health - 1;
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+         this.GetComponent<AudioSource>().Play();
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).health - 1;
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
       this.mySpriteRenderer.enabled = false;
    }
    private Transform dragon;

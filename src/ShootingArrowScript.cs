@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class ShootingArrowScript : MonoBehaviour
@@ -15,26 +14,26 @@ public class ShootingArrowScript : MonoBehaviour
          this.gargoyleScript = (GargoyleScript) GameObject.Find("Gargoyle").GetComponent(typeof(GargoyleScript));
          this.mySpeed = 18;
       }
-      ((Component) this).GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+      this.GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
    }
 
    public virtual void Update()
    {
       if (GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
       {
-         if (((Object) this.transform).name != "Gargoyle spike(Clone)")
+         if (this.transform.name != "Gargoyle spike(Clone)")
             this.transform.Translate(0.0f, (float) this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
-         if (((Object) this.transform).name == "Gargoyle spike(Clone)")
+         if (this.transform.name == "Gargoyle spike(Clone)")
             this.transform.Translate(0.0f, (float) -this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
-         if (Application.loadedLevelName == "World2Level10" && ((Object) this.transform).name == "Shooting arrow(Clone)" && this.gargoyleScript.arrowHit)
+         if (Application.loadedLevelName == "World2Level10" && this.transform.name == "Shooting arrow(Clone)" && this.gargoyleScript.arrowHit)
          {
-            ((Component) this.transform).GetComponent<Renderer>().enabled = false;
-            ((Behaviour) ((Component) this.transform).GetComponent<Collider2D>()).enabled = false;
+            this.transform.GetComponent<Renderer>().enabled = false;
+            this.transform.GetComponent<Collider2D>().enabled = false;
          }
-         if (Application.loadedLevelName == "World2Level10" && ((Object) this.transform).name == "Shooting arrow(Clone)" && !this.gargoyleScript.arrowHit)
-            ((Behaviour) ((Component) this.transform).GetComponent<Collider2D>()).enabled = true;
+         if (Application.loadedLevelName == "World2Level10" && this.transform.name == "Shooting arrow(Clone)" && !this.gargoyleScript.arrowHit)
+            this.transform.GetComponent<Collider2D>().enabled = true;
       }
-      if (GameRulesScript.playerHasStarted || GameRulesScript.levelHasEnded || !(((Object) this.transform).name == "Gargoyle spike(Clone)"))
+      if (GameRulesScript.playerHasStarted || GameRulesScript.levelHasEnded || !(this.transform.name == "Gargoyle spike(Clone)"))
          return;
       int num1 = 1000;
       Vector3 position = this.transform.position;
@@ -45,26 +44,26 @@ public class ShootingArrowScript : MonoBehaviour
 
    public virtual void OnTriggerStay2D(Collider2D other)
    {
-      if (((Component) other).CompareTag("Ground") && ((Object) other).name != "Barrel shooting arrows")
+      if (other.CompareTag("Ground") && other.name != "Barrel shooting arrows")
          this.mySpriteRenderer.enabled = false;
-      if (((Object) other).name == "Dragon" && (double) ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
+      if (other.name == "Dragon" && (double) ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
       {
          if (GameRulesScript.soundsOn)
-            ((Component) this).GetComponent<AudioSource>().Play();
-         ((PlayerScript) ((Component) other).transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
-         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
-         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).health - 1;
-         ((PlayerScript) ((Component) other).GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+            this.GetComponent<AudioSource>().Play();
+         ((PlayerScript) other.transform.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+         ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+         ((PlayerScript) other.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) other.GetComponent(typeof(PlayerScript))).health - 1;
+         ((PlayerScript) other.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
          this.mySpriteRenderer.enabled = false;
       }
-      if (!(((Object) other).name == "Dragon head collider") || (double) ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
+      if (!(other.name == "Dragon head collider") || (double) ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
          return;
       if (GameRulesScript.soundsOn)
-         ((Component) this).GetComponent<AudioSource>().Play();
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).health - 1;
-      ((PlayerScript) ((Component) other).transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
+         this.GetComponent<AudioSource>().Play();
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).mouthOpenTimer = Time.time;
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer = Time.time;
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).health = ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).health - 1;
+      ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
       this.mySpriteRenderer.enabled = false;
    }
    private int mySpeed;
