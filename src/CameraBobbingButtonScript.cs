@@ -55,8 +55,8 @@ public class CameraBobbingButtonScript : MonoBehaviour
 				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
 				euler.z = zRotation;
-				Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
-				Quaternion ignored1p = transform.rotation = rotationQuaternion;
+				rotationQuaternion.eulerAngles = euler;
+				transform.rotation = rotationQuaternion;
 			}
 			if (GameRulesScript.cameraBobbing) {
 				mySpriteRenderer.sprite = bobbingOnSprite;
@@ -72,16 +72,16 @@ public class CameraBobbingButtonScript : MonoBehaviour
 					rotationQuaternion = transform.rotation;
 					euler = rotationQuaternion.eulerAngles;
 					euler.z = zRotation;
-					Vector3 ignored2p = rotationQuaternion.eulerAngles = euler;
-					Quaternion ignored3p = transform.rotation = rotationQuaternion;
+					rotationQuaternion.eulerAngles = euler;
+					transform.rotation = rotationQuaternion;
 				}
 				if (!(transform.rotation.eulerAngles.z <= 10)) if (!(transform.rotation.eulerAngles.z >= 90)) {
 					zRotation = 3;
 					rotationQuaternion = transform.rotation;
 					euler = rotationQuaternion.eulerAngles;
 					euler.z = zRotation;
-					Vector3 ignored4p = rotationQuaternion.eulerAngles = euler;
-					Quaternion ignored5p = transform.rotation = rotationQuaternion;
+					rotationQuaternion.eulerAngles = euler;
+					transform.rotation = rotationQuaternion;
 				}
 			}
 		}

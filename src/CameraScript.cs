@@ -47,8 +47,8 @@ public class CameraScript : MonoBehaviour
 			rotationQuaternion = transform.rotation;
 			euler = rotationQuaternion.eulerAngles;
 			euler.z = zRotation;
-			Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
-			Quaternion ignored1p = transform.rotation = rotationQuaternion;
+			rotationQuaternion.eulerAngles = euler;
+			transform.rotation = rotationQuaternion;
 		}
 		if (GameRulesScript.cameraBobbing && GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded && !GameRulesScript.cameraRotating) {
 			transform.Rotate(0, 0, rotateCameraZSpeed * Time.deltaTime);
@@ -63,16 +63,16 @@ public class CameraScript : MonoBehaviour
 				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
 				euler.z = zRotation;
-				Vector3 ignored2p = rotationQuaternion.eulerAngles = euler;
-				Quaternion ignored3p = transform.rotation = rotationQuaternion;
+				rotationQuaternion.eulerAngles = euler;
+				transform.rotation = rotationQuaternion;
 			}
 			if (!(transform.rotation.eulerAngles.z <= 10)) if (!(transform.rotation.eulerAngles.z >= 90)) {
 				zRotation = 3;
 				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
 				euler.z = zRotation;
-				Vector3 ignored4p = rotationQuaternion.eulerAngles = euler;
-				Quaternion ignored5p = transform.rotation = rotationQuaternion;
+				rotationQuaternion.eulerAngles = euler;
+				transform.rotation = rotationQuaternion;
 			}
 		}
 		if (GameRulesScript.cameraRotating && GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded) transform.Rotate(0, 0, 50 * Time.deltaTime);

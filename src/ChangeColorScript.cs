@@ -16,12 +16,10 @@ public class ChangeColorScript : MonoBehaviour
     
     public new void Update()
     {
-        bool a = true;
-        
         if (transform.name == "Arrow left")
         {
             // Special case -- not setting color, but showing/hiding arrow
-            if (GameRulesScript.selectedLevelNumber == 1 && mySpriteRenderer.GetComponent<Renderer>().enabled == a)
+            if (GameRulesScript.selectedLevelNumber == 1 && mySpriteRenderer.GetComponent<Renderer>().enabled == true)
                 mySpriteRenderer.GetComponent<Renderer>().enabled = false;
             
             if (GameRulesScript.selectedLevelNumber > 1 && mySpriteRenderer.GetComponent<Renderer>().enabled == false)

@@ -33,8 +33,8 @@ public class FadeScript : MonoBehaviour
 		transform.position = new Vector3(Camera.main.transform.position.x + screenCorner, Camera.main.transform.position.y - screenCorner, 0);
 		Vector3 euler = new Vector3(0, 0, 135);
 		Quaternion rotationQuaternion = transform.rotation;
-		Vector3 ignored0p = rotationQuaternion.eulerAngles = euler;
-		Quaternion ignored1p = transform.rotation = rotationQuaternion;
+		rotationQuaternion.eulerAngles = euler;
+		transform.rotation = rotationQuaternion;
 	}
 
 	public virtual void Start()

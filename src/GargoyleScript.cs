@@ -42,19 +42,15 @@ public class GargoyleScript : MonoBehaviour
       {
          if ((double) this.volcano.position.y < -6.0)
          {
-            float num1 = this.volcano.position.y + 2f * Time.deltaTime;
             Vector3 position = this.volcano.position;
-            float num2 = num1;
-            position.y = num2;
-            Vector3 vector3 = this.volcano.position = position;
+            position.y += 2f * Time.deltaTime;
+            this.volcano.position = position;
          }
          if ((double) this.transform.position.x < 26.0)
          {
-            float num1 = this.transform.position.x + 2f * Time.deltaTime;
             Vector3 position = this.transform.position;
-            float num2 = num1;
-            position.x = num2;
-            Vector3 vector3 = this.transform.position = position;
+            position.x += 2f * Time.deltaTime;
+            this.transform.position = position;
          }
       }
       if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
@@ -65,16 +61,12 @@ public class GargoyleScript : MonoBehaviour
          this.myHealth = 13;
          this.hurtTimer = 0.0f;
          this.armorRemoved = false;
-         float num1 = -9.37f;
          Vector3 position1 = this.volcano.position;
-         float num2 = num1;
-         position1.y = num2;
-         Vector3 vector3_1 = this.volcano.position = position1;
-         float num3 = 20.07f;
+         position1.y = -9.37f;
+         this.volcano.position = position1;
          Vector3 position2 = this.transform.position;
-         float num4 = num3;
-         position2.x = num4;
-         Vector3 vector3_2 = this.transform.position = position2;
+         position2.x = 20.07f;
+         this.transform.position = position2;
          this.mouthScript.enabled = false;
          this.bombScript.enabled = true;
       }

@@ -22,29 +22,23 @@ public class IcicleScript : MonoBehaviour
    {
       if (this.mySpriteRenderer.enabled && (double) this.transform.position.y - (double) this.dragon.position.y > 1.0 && ((double) this.transform.position.y - (double) this.dragon.position.y < 5.0 && (double) Mathf.Max(this.transform.position.x, this.dragon.position.x) - (double) Mathf.Min(this.transform.position.x, this.dragon.position.x) < 2.0))
       {
-         float num = -this.droppingSpeed;
-         Vector2 vector2 = this.transform.GetComponent<Rigidbody2D>().velocity;
-         float num2 = num;
-         vector2.y = num2;
-         Vector2 velocity = (this.transform.GetComponent<Rigidbody2D>().velocity = vector2);
+         Vector2 velocity = this.transform.GetComponent<Rigidbody2D>().velocity;
+         velocity.y = -this.droppingSpeed;
+         this.transform.GetComponent<Rigidbody2D>().velocity = velocity;
       }
       if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
       {
-         int num3 = 0;
-         Vector2 vector2 = this.transform.GetComponent<Rigidbody2D>().velocity;
-         float num4 = (float) num3;
-         vector2.y = num4;
-         Vector2 velocity = (this.transform.GetComponent<Rigidbody2D>().velocity = vector2);
+         Vector2 velocity = this.transform.GetComponent<Rigidbody2D>().velocity;
+         velocity.y = 0;
+         this.transform.GetComponent<Rigidbody2D>().velocity = velocity;
          this.transform.position = (Vector3) this.startPosition;
          this.mySpriteRenderer.enabled = true;
       }
       if ((double) this.transform.GetComponent<Rigidbody2D>().velocity.y >= 0.0)
          return;
-      float num5 = this.transform.GetComponent<Rigidbody2D>().velocity.y - this.addToDroppingSpeed * Time.deltaTime;
-      Vector2 vector2_1 = this.transform.GetComponent<Rigidbody2D>().velocity;
-      float num6 = num5;
-      vector2_1.y = num6;
-      Vector2 velocity1 = (this.transform.GetComponent<Rigidbody2D>().velocity = vector2_1);
+      Vector2 fallingVelocity = this.transform.GetComponent<Rigidbody2D>().velocity;
+      fallingVelocity.y -= this.addToDroppingSpeed * Time.deltaTime;
+      this.transform.GetComponent<Rigidbody2D>().velocity = fallingVelocity;
    }
 
    public virtual void OnTriggerEnter2D(Collider2D other)

@@ -35,11 +35,9 @@ public class ShootingArrowScript : MonoBehaviour
       }
       if (GameRulesScript.playerHasStarted || GameRulesScript.levelHasEnded || !(this.transform.name == "Gargoyle spike(Clone)"))
          return;
-      int num1 = 1000;
       Vector3 position = this.transform.position;
-      int num2 = num1;
-      position.x = (float) num2;
-      Vector3 vector3 = this.transform.position = position;
+      position.x = 1000;
+      this.transform.position = position;
    }
 
    public virtual void OnTriggerStay2D(Collider2D other)
