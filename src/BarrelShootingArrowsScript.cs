@@ -20,7 +20,7 @@ public class BarrelShootingArrowsScript : MonoBehaviour {
 		dragon = GameObject.Find("Dragon").transform;
 		howOftenShootTimer = Time.time+Random.Range(-0.5f, 0.5f);
 		
-		shootingArrow = (Transform)Instantiate (shootingArrow, new Vector3 (1000, 1000, -1000), Quaternion.identity);
+		shootingArrow = Instantiate (shootingArrow, new Vector3 (1000, 1000, -1000), Quaternion.identity);
 		
 		startPosition = transform.position;
 		
@@ -53,21 +53,21 @@ public class BarrelShootingArrowsScript : MonoBehaviour {
 			howOftenShootTimer = Time.time;}
 			
 			
-		if( ((GargoyleScript)gargoyleScript) && (gargoyleScript.arrowHit) ){GetComponent<AudioSource>().mute = true;}
-		if( ((GargoyleScript)gargoyleScript) && !(gargoyleScript.arrowHit) ){GetComponent<AudioSource>().mute = false;}
+		if( gargoyleScript && (gargoyleScript.arrowHit) ){GetComponent<AudioSource>().mute = true;}
+		if( gargoyleScript && !(gargoyleScript.arrowHit) ){GetComponent<AudioSource>().mute = false;}
 		
 		}	
 		
 		
 		if (!GameRulesScript.playerHasStarted && !(GameRulesScript.levelHasEnded)) {
-			if ( ((Rigidbody2D)transform.GetComponent<Rigidbody2D>()) ){transform.GetComponent<Rigidbody2D>().velocity = Vector2.zero;}
-			if ( ((Rigidbody2D)transform.GetComponent<Rigidbody2D>()) ){transform.GetComponent<Rigidbody2D>().angularVelocity = 0;}
+			if ( transform.GetComponent<Rigidbody2D>() ){transform.GetComponent<Rigidbody2D>().velocity = Vector2.zero;}
+			if ( transform.GetComponent<Rigidbody2D>() ){transform.GetComponent<Rigidbody2D>().angularVelocity = 0;}
 			transform.position = startPosition;
 			transform.rotation = startRotation;
 			howOftenShootTimer = Time.time;}
 		
 		
-		if (GameRulesScript.levelHasEnded && transform.name!="Mouth") {((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).isKinematic = true;}
+		if (GameRulesScript.levelHasEnded && transform.name!="Mouth") {transform.GetComponent<Rigidbody2D>().isKinematic = true;}
 		
 	}
 	
@@ -78,7 +78,7 @@ public class BarrelShootingArrowsScript : MonoBehaviour {
 		if(other.CompareTag("Fireball") && transform.name!="Rotating barrel shooting arrows"){
 			
 			if (!(other.transform.position.x>=800)){
-				((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = ((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity + (Vector2)((transform.position-other.transform.position)*10);
+				transform.GetComponent<Rigidbody2D>().velocity = transform.GetComponent<Rigidbody2D>().velocity + (Vector2)((transform.position-other.transform.position)*10);
 				}
 			other.transform.position = new Vector3(1000, 1000, -1000);
 			

@@ -12,9 +12,9 @@ public class DestroyIfHitScript : MonoBehaviour {
 	void Update () {
 		if(transform.name=="Spike ball" && gargoyleScript.spikeBallHit){
 			transform.GetComponent<Renderer>().enabled = false;
-			((Collider2D)transform.GetComponent<Collider2D>()).enabled = false;}
+			transform.GetComponent<Collider2D>().enabled = false;}
 		if(transform.name=="Spike ball" && !(gargoyleScript.spikeBallHit)){
 			transform.GetComponent<Renderer>().enabled = true;
-			((Collider2D)transform.GetComponent<Collider2D>()).enabled = true;}
+			transform.GetComponent<Collider2D>().enabled = true;}
 	}
 }

@@ -39,7 +39,7 @@ public class FadeScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if ((bool) GetComponent<AudioSource>()) GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
+		if (GetComponent<AudioSource>()) GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
 	}
 
 	public virtual void Update()

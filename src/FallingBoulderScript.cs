@@ -14,20 +14,20 @@ public class FallingBoulderScript : MonoBehaviour {
 		
 		if ((transform.position.x>71) || !(transform.position.y>=-40)) {
 		transform.position = new Vector2(-6, 8);
-		((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = new Vector2(9, Random.Range(1f, 4f)); //hardness
-		((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).angularVelocity = 0;
+		transform.GetComponent<Rigidbody2D>().velocity = new Vector2(9, Random.Range(1f, 4f)); //hardness
+		transform.GetComponent<Rigidbody2D>().angularVelocity = 0;
 		}
 		
 		if (!GameRulesScript.playerHasStarted && !(GameRulesScript.levelHasEnded)) {
 			transform.position = startPosition;
-			((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = Vector2.zero;
-			((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).angularVelocity = 0;
+			transform.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
+			transform.GetComponent<Rigidbody2D>().angularVelocity = 0;
 			
 			}
 		
-		if (((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity.x < 1) {((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity = new Vector2(((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity.x+1*Time.deltaTime, ((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).velocity.y);}
+		if (transform.GetComponent<Rigidbody2D>().velocity.x < 1) {transform.GetComponent<Rigidbody2D>().velocity = new Vector2(transform.GetComponent<Rigidbody2D>().velocity.x+1*Time.deltaTime, transform.GetComponent<Rigidbody2D>().velocity.y);}
 		
-		if (GameRulesScript.levelHasEnded) {((Rigidbody2D)transform.GetComponent<Rigidbody2D>()).isKinematic = true;}
+		if (GameRulesScript.levelHasEnded) {transform.GetComponent<Rigidbody2D>().isKinematic = true;}
 	}
 	
 	

@@ -26,11 +26,11 @@ public class FireballScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		fireballSmoke1 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
-		fireballSmoke2 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
-		fireballSmoke3 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
-		fireballSmoke4 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
-		fireballSmoke5 =  (Transform) Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke1 = Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke2 = Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke3 = Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke4 = Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
+		fireballSmoke5 = Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
 	}
 
 	public virtual void Update()

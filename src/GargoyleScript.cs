@@ -22,31 +22,31 @@ public class GargoyleScript : MonoBehaviour
 
    public virtual void Update()
    {
-      this.transform.Rotate(0.0f, 0.0f, this.rotationSpeed * this.rotationDirection * (float) Time.deltaTime);
-      if (this.rotationDirection == 1 && ((double) this.transform.rotation.eulerAngles.z > 40.0 && (double) this.transform.rotation.eulerAngles.z < 50.0) || this.rotationDirection == -1 && ((double) this.transform.rotation.eulerAngles.z < 320.0 && (double) this.transform.rotation.eulerAngles.z > 50.0))
+      this.transform.Rotate(0.0f, 0.0f, this.rotationSpeed * this.rotationDirection * Time.deltaTime);
+      if (this.rotationDirection == 1 && (this.transform.rotation.eulerAngles.z > 40 && this.transform.rotation.eulerAngles.z < 50) || this.rotationDirection == -1 && (this.transform.rotation.eulerAngles.z < 320 && this.transform.rotation.eulerAngles.z > 50))
          this.rotationDirection *= -1;
-      if ((double) this.hurtTimer > 0.0)
+      if (this.hurtTimer > 0)
          this.mySpriteRenderer.color = new Vector4(1f, 0.0f, 0.0f, 1f);
-      if ((double) this.hurtTimer > 0.0 && (double) Time.time - (double) this.hurtTimer > 2.0)
+      if (this.hurtTimer > 0 && Time.time - this.hurtTimer > 2)
          this.hurtTimer = 0.0f;
       if (!this.armorRemoved && this.spikeBallHit && (this.arrowHit && this.bombHit))
       {
          this.armorRemoved = true;
          this.mouthScript.enabled = true;
       }
-      if ((double) this.hurtTimer == 0.0 && !this.armorRemoved)
+      if (this.hurtTimer == 0 && !this.armorRemoved)
          this.mySpriteRenderer.color = new Vector4(1f, 1f, 1f, 1f);
-      if ((double) this.hurtTimer == 0.0 && this.armorRemoved)
+      if (this.hurtTimer == 0 && this.armorRemoved)
          this.mySpriteRenderer.color = new Vector4(1f, 0.55f, 0.85f, 1f);
       if (this.myHealth <= 0)
       {
-         if ((double) this.volcano.position.y < -6.0)
+         if (this.volcano.position.y < -6)
          {
             Vector3 position = this.volcano.position;
             position.y += 2f * Time.deltaTime;
             this.volcano.position = position;
          }
-         if ((double) this.transform.position.x < 26.0)
+         if (this.transform.position.x < 26)
          {
             Vector3 position = this.transform.position;
             position.x += 2f * Time.deltaTime;
@@ -79,9 +79,9 @@ public class GargoyleScript : MonoBehaviour
       if (this.myHealth > 0 || this.levelEndMusicHasBeenPlayed)
          return;
       this.levelEndMusicHasBeenPlayed = true;
-      if ((bool) GameObject.Find("Music"))
+      if (GameObject.Find("Music"))
          ((MusicScript) GameObject.Find("Music").GetComponent(typeof(MusicScript))).playMusic4 = true;
-      if (!(bool) GameObject.Find("Music"))
+      if (!GameObject.Find("Music"))
          return;
       ((MusicScript) GameObject.Find("Music").GetComponent(typeof(MusicScript))).playEndLevelMusic = true;
    }

@@ -12,7 +12,7 @@ public class IcicleScript : MonoBehaviour
 
    public virtual void Start()
    {
-      this.startPosition = (Vector2) this.transform.position;
+      this.startPosition = this.transform.position;
       this.dragon = GameObject.Find("Dragon").transform;
       this.mySpriteRenderer = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
       this.GetComponent<AudioSource>().volume = GameRulesScript.soundsVolume / 100;
@@ -20,7 +20,7 @@ public class IcicleScript : MonoBehaviour
 
    public virtual void Update()
    {
-      if (this.mySpriteRenderer.enabled && (double) this.transform.position.y - (double) this.dragon.position.y > 1.0 && ((double) this.transform.position.y - (double) this.dragon.position.y < 5.0 && (double) Mathf.Max(this.transform.position.x, this.dragon.position.x) - (double) Mathf.Min(this.transform.position.x, this.dragon.position.x) < 2.0))
+      if (this.mySpriteRenderer.enabled && this.transform.position.y - this.dragon.position.y > 1 && (this.transform.position.y - this.dragon.position.y < 5 && Mathf.Max(this.transform.position.x, this.dragon.position.x) - Mathf.Min(this.transform.position.x, this.dragon.position.x) < 2))
       {
          Vector2 velocity = this.transform.GetComponent<Rigidbody2D>().velocity;
          velocity.y = -this.droppingSpeed;
@@ -31,10 +31,10 @@ public class IcicleScript : MonoBehaviour
          Vector2 velocity = this.transform.GetComponent<Rigidbody2D>().velocity;
          velocity.y = 0;
          this.transform.GetComponent<Rigidbody2D>().velocity = velocity;
-         this.transform.position = (Vector3) this.startPosition;
+         this.transform.position = this.startPosition;
          this.mySpriteRenderer.enabled = true;
       }
-      if ((double) this.transform.GetComponent<Rigidbody2D>().velocity.y >= 0.0)
+      if (this.transform.GetComponent<Rigidbody2D>().velocity.y >= 0)
          return;
       Vector2 fallingVelocity = this.transform.GetComponent<Rigidbody2D>().velocity;
       fallingVelocity.y -= this.addToDroppingSpeed * Time.deltaTime;
@@ -43,9 +43,9 @@ public class IcicleScript : MonoBehaviour
 
    public virtual void OnTriggerEnter2D(Collider2D other)
    {
-      if (other.CompareTag("Ground") && (double) this.transform.GetComponent<Rigidbody2D>().velocity.y < 0.0)
+      if (other.CompareTag("Ground") && this.transform.GetComponent<Rigidbody2D>().velocity.y < 0)
          this.mySpriteRenderer.enabled = false;
-      if (other.name == "Dragon" && (double) ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
+      if (other.name == "Dragon" && ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0 && this.mySpriteRenderer.enabled)
       {
          if (GameRulesScript.soundsOn)
             this.GetComponent<AudioSource>().Play();
@@ -55,7 +55,7 @@ public class IcicleScript : MonoBehaviour
          ((PlayerScript) other.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
          this.mySpriteRenderer.enabled = false;
       }
-      if (!(other.name == "Dragon head collider") || (double) ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
+      if (!(other.name == "Dragon head collider") || ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0 || !this.mySpriteRenderer.enabled)
          return;
       if (GameRulesScript.soundsOn)
          this.GetComponent<AudioSource>().Play();

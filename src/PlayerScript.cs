@@ -114,9 +114,9 @@ public class PlayerScript : MonoBehaviour
         screenSize.y = 2f * Camera.main.orthographicSize;
         screenSize.x = screenSize.y * Camera.main.aspect;
         // All three fireballs wait far off-screen until they are fired.
-        fireball = (Transform)Instantiate(fireball, new Vector3(-1000, -1000, 1000), Quaternion.identity);
-        fireball2 = (Transform)Instantiate(fireball, new Vector3(-1000, -1000, 1000), Quaternion.identity);
-        fireball3 = (Transform)Instantiate(fireball, new Vector3(-1000, -1000, 1000), Quaternion.identity);
+        fireball = Instantiate(fireball, new Vector3(-1000, -1000, 1000), Quaternion.identity);
+        fireball2 = Instantiate(fireball, new Vector3(-1000, -1000, 1000), Quaternion.identity);
+        fireball3 = Instantiate(fireball, new Vector3(-1000, -1000, 1000), Quaternion.identity);
         GameRulesScript.playerHasStarted = false;
         haveIHurtMyself = false;
         mySpriteRenderer = GetComponent<SpriteRenderer>();

@@ -22,9 +22,9 @@ public class ShootingArrowScript : MonoBehaviour
       if (GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded)
       {
          if (this.transform.name != "Gargoyle spike(Clone)")
-            this.transform.Translate(0.0f, (float) this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
+            this.transform.Translate(0.0f, this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
          if (this.transform.name == "Gargoyle spike(Clone)")
-            this.transform.Translate(0.0f, (float) -this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
+            this.transform.Translate(0.0f, -this.mySpeed * Time.deltaTime, 0.0f, Space.Self);
          if (Application.loadedLevelName == "World2Level10" && this.transform.name == "Shooting arrow(Clone)" && this.gargoyleScript.arrowHit)
          {
             this.transform.GetComponent<Renderer>().enabled = false;
@@ -44,7 +44,7 @@ public class ShootingArrowScript : MonoBehaviour
    {
       if (other.CompareTag("Ground") && other.name != "Barrel shooting arrows")
          this.mySpriteRenderer.enabled = false;
-      if (other.name == "Dragon" && (double) ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0.0 && this.mySpriteRenderer.enabled)
+      if (other.name == "Dragon" && ((PlayerScript) other.GetComponent(typeof(PlayerScript))).IAmHurtTimer == 0 && this.mySpriteRenderer.enabled)
       {
          if (GameRulesScript.soundsOn)
             this.GetComponent<AudioSource>().Play();
@@ -54,7 +54,7 @@ public class ShootingArrowScript : MonoBehaviour
          ((PlayerScript) other.GetComponent(typeof(PlayerScript))).haveIHurtMyself = true;
          this.mySpriteRenderer.enabled = false;
       }
-      if (!(other.name == "Dragon head collider") || (double) ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0.0 || !this.mySpriteRenderer.enabled)
+      if (!(other.name == "Dragon head collider") || ((PlayerScript) other.transform.parent.GetComponent(typeof(PlayerScript))).IAmHurtTimer != 0 || !this.mySpriteRenderer.enabled)
          return;
       if (GameRulesScript.soundsOn)
          this.GetComponent<AudioSource>().Play();

@@ -16,7 +16,7 @@ public class SnakeBackScript : MonoBehaviour
 	{
 		// My sprite renderer component
 		mySpriteRenderer = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
-		myOriginalColor = (Vector4) mySpriteRenderer.color;
+		myOriginalColor = mySpriteRenderer.color;
 		
 		// I set all snake backs and the snake's health to 1 and not 0 because the dying event is checked when a snake back's health becomes 0 and not 1, so I could get one 0 more than required
 		myHealth = 1;

@@ -32,7 +32,7 @@ public class SpikeHingeTrapScript : MonoBehaviour
 		if (other.CompareTag("Fireball"))// Adds flying force to the rigidbody by adding it to it's speed
 		{
 			if (other.transform.position.x < 800)
-				transform.GetComponent<Rigidbody2D>().AddForceAtPosition((Vector2) ((transform.position - other.transform.position)*10), (Vector2) other.transform.position);
+				transform.GetComponent<Rigidbody2D>().AddForceAtPosition((transform.position - other.transform.position)*10, other.transform.position);
 		
 			other.transform.position = new Vector3 (1000, 1000, -1000);
 		}

@@ -28,9 +28,9 @@ public class ToggleButtonScript : MonoBehaviour
 	{
 		// Switch between sprites
 		if (cooldownTimer > 0)
-			mySpriteRenderer.sprite = (Sprite)buttonDownSprite;
+			mySpriteRenderer.sprite = buttonDownSprite;
 		if (cooldownTimer == 0)
-			mySpriteRenderer.sprite = (Sprite)buttonUpSprite;
+			mySpriteRenderer.sprite = buttonUpSprite;
 		
 		if (cooldownTimer > 0) // If I checked it all the time it is taken another check out of the cooldown when the button has been unpushed without reason
 		if (Time.time - cooldownTimer >= cooldownTime)

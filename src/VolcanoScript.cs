@@ -35,7 +35,7 @@ public class VolcanoScript : MonoBehaviour
 		}
 		
 		if (transform.name == "Volcano")
-			mySpriteRenderer.sprite = (Sprite) volcanoSprites[whichSprite];
+			mySpriteRenderer.sprite = volcanoSprites[whichSprite];
 	}
 	
 	void OnTriggerEnter2D(Collider2D other) 	// Sets conditions in PlayerPrefs and ends level with a volcano trigger
