@@ -15,10 +15,6 @@ public class AnimationTwoFramesScript : MonoBehaviour
 
 	public float howOftenChangeSprite;
 
-	public AnimationTwoFramesScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		mySpriteRenderer =  (SpriteRenderer) GetComponent(typeof(SpriteRenderer));

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class BigGroundColorScript : MonoBehaviour
 {
-	public BigGroundColorScript()
-	{
-	}
-
 	public virtual void Awake()
 	{
 	}

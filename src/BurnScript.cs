@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class BurnScript : MonoBehaviour
 {
-	public BurnScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		if (transform.parent.GetComponent<Renderer>().sortingLayerName == "Background ground") GetComponent<ParticleSystem>().GetComponent<Renderer>().sortingLayerName = "Between background and dragon";

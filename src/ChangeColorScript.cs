@@ -8,13 +8,13 @@ public class ChangeColorScript : MonoBehaviour
     private float flashArrowTimer;
     private int flashArrowState;
     
-    public new void Start()
+    public void Start()
     {
         mySpriteRenderer = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
         flashArrowTimer = Time.time;
     }
     
-    public new void Update()
+    public void Update()
     {
         if (transform.name == "Arrow left")
         {

@@ -51,8 +51,4 @@ public class CheckpointScript : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -20,10 +20,6 @@ public class FireballScript : MonoBehaviour
 
 	public Transform fireballSmoke1;
 
-	public FireballScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		fireballSmoke1 = Object.Instantiate(fireballSmoke1, transform.position, Quaternion.identity);
