@@ -46,15 +46,13 @@ public class CameraBobbingButtonScript : MonoBehaviour
 					}
 				}
 			}
-			int zRotation;
 			Quaternion rotationQuaternion;
 			Vector3 euler;
 			if (!GameRulesScript.cameraBobbing) {
 				mySpriteRenderer.sprite = bobbingOffSprite;
-				zRotation = 0;
 				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
-				euler.z = zRotation;
+				euler.z = 0;
 				rotationQuaternion.eulerAngles = euler;
 				transform.rotation = rotationQuaternion;
 			}
@@ -68,18 +66,16 @@ public class CameraBobbingButtonScript : MonoBehaviour
 				if (!(rotateCameraZSpeed >= -10)) rotateCameraZSpeed = -10;
 				if (!(rotateCameraZSpeed <= 10)) rotateCameraZSpeed = 10;
 				if (!(transform.rotation.eulerAngles.z >= 350)) if (!(transform.rotation.eulerAngles.z <= 300)) {
-					zRotation = 350;
 					rotationQuaternion = transform.rotation;
 					euler = rotationQuaternion.eulerAngles;
-					euler.z = zRotation;
+					euler.z = 350;
 					rotationQuaternion.eulerAngles = euler;
 					transform.rotation = rotationQuaternion;
 				}
 				if (!(transform.rotation.eulerAngles.z <= 10)) if (!(transform.rotation.eulerAngles.z >= 90)) {
-					zRotation = 3;
 					rotationQuaternion = transform.rotation;
 					euler = rotationQuaternion.eulerAngles;
-					euler.z = zRotation;
+					euler.z = 3;
 					rotationQuaternion.eulerAngles = euler;
 					transform.rotation = rotationQuaternion;
 				}

@@ -39,14 +39,12 @@ public class CameraScript : MonoBehaviour
 	public virtual void Update()
 	{
 		transform.position = new Vector3(whoToFollow.position.x, whoToFollow.position.y, -10);
-		int zRotation;
 		Quaternion rotationQuaternion;
 		Vector3 euler;
 		if (!GameRulesScript.playerHasStarted && !GameRulesScript.levelHasEnded) {
-			zRotation = 0;
 			rotationQuaternion = transform.rotation;
 			euler = rotationQuaternion.eulerAngles;
-			euler.z = zRotation;
+			euler.z = 0;
 			rotationQuaternion.eulerAngles = euler;
 			transform.rotation = rotationQuaternion;
 		}
@@ -59,18 +57,16 @@ public class CameraScript : MonoBehaviour
 			if (!(rotateCameraZSpeed >= -10)) rotateCameraZSpeed = -10;
 			if (!(rotateCameraZSpeed <= 10)) rotateCameraZSpeed = 10;
 			if (!(transform.rotation.eulerAngles.z >= 350)) if (!(transform.rotation.eulerAngles.z <= 300)) {
-				zRotation = 350;
 				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
-				euler.z = zRotation;
+				euler.z = 350;
 				rotationQuaternion.eulerAngles = euler;
 				transform.rotation = rotationQuaternion;
 			}
 			if (!(transform.rotation.eulerAngles.z <= 10)) if (!(transform.rotation.eulerAngles.z >= 90)) {
-				zRotation = 3;
 				rotationQuaternion = transform.rotation;
 				euler = rotationQuaternion.eulerAngles;
-				euler.z = zRotation;
+				euler.z = 3;
 				rotationQuaternion.eulerAngles = euler;
 				transform.rotation = rotationQuaternion;
 			}

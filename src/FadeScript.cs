@@ -31,9 +31,8 @@ public class FadeScript : MonoBehaviour
 		screenSize.x = screenSize.y * Camera.main.aspect;
 		screenCorner = screenSize.x / 2;
 		transform.position = new Vector3(Camera.main.transform.position.x + screenCorner, Camera.main.transform.position.y - screenCorner, 0);
-		Vector3 euler = new Vector3(0, 0, 135);
 		Quaternion rotationQuaternion = transform.rotation;
-		rotationQuaternion.eulerAngles = euler;
+		rotationQuaternion.eulerAngles = new Vector3(0, 0, 135);
 		transform.rotation = rotationQuaternion;
 	}
 

@@ -32,34 +32,29 @@ public class FireballScript : MonoBehaviour
 	public virtual void Update()
 	{
 		if (Time.time - myTimer > 0.01f) {
-			float zRotation = Random.Range(0f, 360f);
 			Quaternion rotationQuaternion = fireballSmoke1.rotation;
 			Vector3 euler = rotationQuaternion.eulerAngles;
-			euler.z = zRotation;
+			euler.z = Random.Range(0f, 360f);
 			rotationQuaternion.eulerAngles = euler;
 			fireballSmoke1.rotation = rotationQuaternion;
-			zRotation = Random.Range(0f, 360f);
 			rotationQuaternion = fireballSmoke2.rotation;
 			euler = rotationQuaternion.eulerAngles;
-			euler.z = zRotation;
+			euler.z = Random.Range(0f, 360f);
 			rotationQuaternion.eulerAngles = euler;
 			fireballSmoke2.rotation = rotationQuaternion;
-			zRotation = Random.Range(0f, 360f);
 			rotationQuaternion = fireballSmoke3.rotation;
 			euler = rotationQuaternion.eulerAngles;
-			euler.z = zRotation;
+			euler.z = Random.Range(0f, 360f);
 			rotationQuaternion.eulerAngles = euler;
 			fireballSmoke3.rotation = rotationQuaternion;
-			zRotation = Random.Range(0f, 360f);
 			rotationQuaternion = fireballSmoke4.rotation;
 			euler = rotationQuaternion.eulerAngles;
-			euler.z = zRotation;
+			euler.z = Random.Range(0f, 360f);
 			rotationQuaternion.eulerAngles = euler;
 			fireballSmoke4.rotation = rotationQuaternion;
-			zRotation = Random.Range(0f, 360f);
 			rotationQuaternion = fireballSmoke5.rotation;
 			euler = rotationQuaternion.eulerAngles;
-			euler.z = zRotation;
+			euler.z = Random.Range(0f, 360f);
 			rotationQuaternion.eulerAngles = euler;
 			fireballSmoke5.rotation = rotationQuaternion;
 			if (whichSmoke == 0) fireballSmoke1.transform.position = new Vector3(transform.position.x + Random.Range(-0.1f, 0.1f), transform.position.y + Random.Range(-0.1f, 0.1f), transform.position.z);
