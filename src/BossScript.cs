@@ -98,9 +98,9 @@ public class BossScript : MonoBehaviour
 		{
 			amIStone = true;
 			myHealth = 20;
-			Vector3 sampleTransformPosition = lastDoor.position;
-			sampleTransformPosition.x = 66.47f;
-			lastDoor.position = sampleTransformPosition;
+			Vector3 lastDoorPosition = lastDoor.position;
+			lastDoorPosition.x = 66.47f;
+			lastDoor.position = lastDoorPosition;
 		}
 
 		// If hurt is true, wait, appear again, then reset hurt to false.

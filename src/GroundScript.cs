@@ -10,10 +10,10 @@ public class GroundScript : MonoBehaviour {
 	public virtual void Awake () {
 		// The background piece is moved 0.1 below its placed height.
 		if (transform.name == "Background ground") {
-			float offsetY = transform.position.y - 0.1f;
-			Vector3 offset = transform.position;
-			offset.y = offsetY;
-			transform.position = offset;
+			float newY = transform.position.y - 0.1f;
+			Vector3 pos = transform.position;
+			pos.y = newY;
+			transform.position = pos;
 		}
 		
 		//moving "Grass" children away from parents
