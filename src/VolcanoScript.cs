@@ -49,8 +49,7 @@ public class VolcanoScript : MonoBehaviour
 				((MusicScript) GameObject.Find("Music").GetComponent(typeof(MusicScript))).playEndLevelMusic = true;
 			
 			// Collected all the stars check
-			GameObject[] allStars = null;
-			allStars = GameObject.FindGameObjectsWithTag("Star");
+			GameObject[] allStars = GameObject.FindGameObjectsWithTag("Star");
 			int collectedStars = allStars.Length;
 			for(var i=0; i<allStars.Length; i++)
 			if (((SpriteRenderer) allStars[i].GetComponent(typeof(SpriteRenderer))).GetComponent<Renderer>().enabled == false) // If a star is not visible it's because it has been collected in the current level try
